@@ -1,19 +1,11 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using brineRex.Basic;
-using brineRex.Content;
-using brineRex.Dialogs;
 using brineRex.Helpers;
-using brineRex.Managers;
-using brineRex.Misc;
 using ksMathCore;
 using norveRix;
-using ksTextEditor;
-using ksTextEditor.Dialogs;
 using FileInfo = System.IO.FileInfo;
 using Timer = System.Windows.Forms.Timer;
 
@@ -555,7 +547,7 @@ namespace brineRex
 
 			//Start Importing
 			onImportProgress(0.33f, "Loading FBX (" + file + ")");
-			editor.loadFBX(file, ref num);
+			editor.loadFBX(file, out num);
 			onImportProgress(0.66f, "Refresh Tree");
 			editor.refreshTree(treeView1);
 			onImportProgress(1.00f, "Material List");

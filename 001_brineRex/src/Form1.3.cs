@@ -13,8 +13,6 @@ using norveRix;
 using brineRex.Forms;
 using brineRex.Properties;
 using BeldelixSim;
-using BeldelixSim.External;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace brineRex
 {
@@ -966,7 +964,7 @@ namespace brineRex
                         {
                             string path_FBX_ini = Path.Combine(Path.GetDirectoryName(carProjectModel.ProjectPathFilename), carProjectModel.Lods[0].FBXName + ".ini");
                             editor.loadPersistence(path_FBX_ini, treeView1.SelectedNode.Text, out numMaterials);
-                            sbb.AppendLine($"Lod #{lodNumber} {savePersistance((uint)0, numMaterials)}");
+                            sbb.AppendLine($"Lod #{lodNumber} {savePersistance(0, numMaterials)}");
                             SignatureModel.write(us.UserName, editor.ksGraphics.getModelFilename(0) + ".ini");
                         }
 

@@ -792,10 +792,6 @@ namespace b
 
 		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern float ksSpeedFromRadius(float p0, float p1, float p2);
-
-		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern void GraphicsManagerActionC(GraphicsManager* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

@@ -1,4 +1,5 @@
-using ksMathNU;
+using ksMathCore;
+using NativeModule = b.ThisModule;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security;
@@ -565,5 +566,7 @@ namespace norveRix
     public enum kMeshProperty : int
     {
         Transparent = 0,
+        IS_TRANSPARENT = Transparent,
+        PROPERTY_CASTS_SHADOWS = 1,
     } // end of enum: kMeshProperty
 } // end of namespace: norveRix

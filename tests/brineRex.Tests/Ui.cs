@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using brineRex;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace brineRex.Tests
+{
+    /// <summary>
+    /// Runs the tests' window work on one UI thread, answers message boxes so none hangs a test,
+    /// and drives the main window by control name.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        /// <summary>The texts of the message boxes shown, in order.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>How the next message boxes are answered.</summary>
+        public static DialogResult Answer = DialogResult.OK;
+
+        public static readonly string Folder = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+
+        static Ui()
+        {
+            Environment.CurrentDirectory = Folder;
+            Thread t = new Thread(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
+                timer.Tick += (s, e) => answerMessageBoxes();
+                timer.Start();
+                foreach (Action a in work.GetConsumingEnumerable())
+                    a();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                work.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public static T Run<T>(Func<T> f)
+        {
+            T result = default(T);
+            Run(() => { result = f(); });
+            return result;
+        }
+
+        private static void answerMessageBoxes()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(text == null ? f.Text : (string)text.GetValue(f));
+                    f.DialogResult = Answer;
+                }
+            }
+        }
+
+        /// <summary>Opens the main window as Program.Main does and lets it load.</summary>
+        public static Form1 Start(string file = "", Form1.Projects project = Form1.Projects.Empty)
+        {
+            Form1 form = new Form1(file, project);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        public static ToolStripMenuItem Menu(Form1 form, string name)
+        {
+            MenuStrip strip = Find<MenuStrip>(form, "menuStrip1");
+            return all(strip.Items).OfType<ToolStripMenuItem>().Single(i => i.Name == name);
+        }
+
+        private static IEnumerable<ToolStripItem> all(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                yield return i;
+                if (i is ToolStripDropDownItem)
+                    foreach (ToolStripItem c in all(((ToolStripDropDownItem)i).DropDownItems))
+                        yield return c;
+            }
+        }
+
+        /// <summary>Calls a private method of the main window, as its menu would after a dialog.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        public static string TempFolder()
+        {
+            string d = Path.Combine(Path.GetTempPath(), "brineRexTest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(d);
+            return d;
+        }
+    }
+}
