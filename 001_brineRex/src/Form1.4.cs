@@ -862,7 +862,7 @@ namespace brineRex {
                 case 0: editor.ksGraphics.getCamera().Near = 0.01f; break;
                 case -1: editor.ksGraphics.getCamera().Near = 0.001f; break;
             }
-            pgTrackCamera.Refresh();
+            pgCamera.Refresh();
         }
 
         private void cbSetHeadLights_CheckedChanged(object sender, EventArgs e)

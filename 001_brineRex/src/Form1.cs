@@ -466,6 +466,15 @@ namespace brineRex
                                           tc.TabPages.Add(tp);
                                       else
                                           tc.TabPages.Insert(index, tp);
+                                      // Mono leaves the selected page hidden, or another page
+                                      // shown, until the selection changes.
+                                      foreach (TabPage p in tc.TabPages)
+                                      {
+                                          if (p == tc.SelectedTab)
+                                              p.Show();
+                                          else
+                                              p.Hide();
+                                      }
 
                                       // A tab count is never negative, so this block always runs.
                                       // It restores the fixed left column width and re-frames the

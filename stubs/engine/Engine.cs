@@ -183,11 +183,14 @@ namespace b.Engine
 	{
 		public Dictionary<string, Dictionary<string, string>> sections = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 
+		public string path;
+
 		public IniFile(string path)
 		{
 			var section = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 			// The editor names some files with Windows separators.
-			foreach (string raw in File.ReadAllLines(File.Exists(path) ? path : path.Replace('\\', '/')))
+			this.path = File.Exists(path) ? path : path.Replace('\\', '/');
+			foreach (string raw in File.ReadAllLines(this.path))
 			{
 				string line = raw.Split(';')[0].Trim();
 				if (line.StartsWith("[") && line.EndsWith("]"))
@@ -208,6 +211,17 @@ namespace b.Engine
 			string v = Get(section, key);
 			return v == "" ? fallback : v.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
 		}
+
+		public void Set(string section, string key, string value)
+		{
+			if (!sections.ContainsKey(section))
+				sections[section] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			sections[section][key] = value;
+		}
+
+		// Writes the sections back to the file read, in their order.
+		public void Save() =>
+			File.WriteAllLines(path, sections.SelectMany(s => new[] { "[" + s.Key + "]" }.Concat(s.Value.Select(v => v.Key + "=" + v.Value)).Concat(new[] { "" })));
 
 		public static string Join(IEnumerable<float> values) => string.Join(",", values.Select(x => x.ToString("R", CultureInfo.InvariantCulture)));
 	}

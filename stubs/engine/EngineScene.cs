@@ -446,6 +446,30 @@ namespace b
 			l.heading = ini.Float("SUN", "HEADING", l.heading);
 		}
 
+		// "Save colors": the colours (0..255) and multipliers go back into the files last read, so
+		// the next load of that weather gives them again.
+		internal static void saveLighting(EngineLights l)
+		{
+			if (l.lightingFile != null)
+			{
+				var ini = new IniFile(l.lightingFile);
+				foreach (var (section, c, mult) in new[] { ("SUN", l.sun, l.sunMult), ("AMBIENT", l.ambient, l.ambientMult), ("SKY", l.sky, l.skyMult) })
+				{
+					ini.Set(section, "COLOR", colorText(c));
+					ini.Set(section, "MULT", IniFile.Join(new[] { mult }));
+				}
+				ini.Save();
+			}
+			if (l.fogFile != null)
+			{
+				var ini = new IniFile(l.fogFile);
+				ini.Set("FOG", "COLOR", colorText(l.fogColor));
+				ini.Save();
+			}
+		}
+
+		static string colorText(float[] c) => IniFile.Join(c.Select(x => (float)Math.Round(x * 255)));
+
 		static float[] color(IniFile ini, string section, float[] fallback) =>
 			ini.Floats(section, "COLOR", fallback.Select(x => x * 255).ToArray()).Select(x => x / 255).ToArray();
 

@@ -27,6 +27,9 @@ namespace brineRex.Forms {
             setLocationSize(point, size);
 
             _tab.Controls.Remove(page);
+            // Mono leaves the page now selected hidden until the selection changes.
+            if (_tab.SelectedTab != null)
+                _tab.SelectedTab.Show();
 
             // This assumes the page's first control is a TableLayoutPanel; a different first
             // control throws InvalidCastException.

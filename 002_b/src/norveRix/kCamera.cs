@@ -160,10 +160,11 @@ namespace norveRix
         }
 
         /// <summary>
-        /// Reads the last loaded lighting and fog files again.
+        /// Keeps the colours in the last loaded lighting and fog files, then reads those files again.
         /// </summary>
         public void reloadSettings()
         {
+            NativeModule.saveLighting(lights);
             NativeModule.loadLighting(lights, lights.lightingFile);
             NativeModule.loadFog(lights, lights.fogFile);
         }
