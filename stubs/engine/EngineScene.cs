@@ -152,6 +152,9 @@ namespace b
 				em.handle = addHandle(em);
 				em.vars = m.Vars.Select(v => new EngineVar { name = v.Name, value = v.Vec4 }).ToList();
 				em.resources = m.Mappings.Select(r => new EngineResource { slot = r.Slot, texture = r.Texture }).ToList();
+				// The slots of a known shader that the file maps no texture to come back empty.
+				if (shaders.Any(x => x.name == m.Shader))
+					setMaterialShader(em, m.Shader);
 				model.materials.Add(em);
 			}
 			model.matrix = kn5.Root.Matrix;
@@ -313,7 +316,8 @@ namespace b
 		internal static void collapseNode(EngineNode node)
 		{
 			var meshes = node.Subtree().Skip(1).Where(n => n.kind != EngineNode.NullKind).ToList();
-			foreach (var m in meshes)
+			// Deepest first, so that the transforms above a mesh are still the ones it had.
+			foreach (var m in Enumerable.Reverse(meshes))
 			{
 				var relative = m.matrix;
 				for (var p = m.parent; p != node; p = p.parent)
