@@ -1059,7 +1059,7 @@ namespace brineRex
 
 		private void pgTrackCamera_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
 		{
-			kACCamera c = pgCamera.SelectedObject as kACCamera;
+			kACCamera c = pgTrackCamera.SelectedObject as kACCamera;
 			if (c != null)
 			{
 				editor.ksGraphics.setCameraInOutPoints(c.InPoint, c.OutPoint);
@@ -1101,6 +1101,9 @@ namespace brineRex
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				editor.ksGraphics.loadFBXAnimation(openFileDialog1.FileName);
+				brineRex.Properties.Settings.Default.OpenFBX_Anim.Remove(openFileDialog1.FileName);
+				brineRex.Properties.Settings.Default.OpenFBX_Anim.Insert(0, openFileDialog1.FileName);
+				loadRecentMenu(false, false, true);
 			}
 
 			formsTopMost(brineRex.Properties.Settings.Default.CurrentTopMostForm);

@@ -1589,10 +1589,12 @@ namespace brineRex
             this.btInvertCamber.Click += this.btInvertCamber_Click;
             this.button7.Bounds = new System.Drawing.Rectangle(3, 134, 120, 23);
             this.button7.Name = "button7";
-            this.button7.Text = "button7";
+            this.button7.Text = "Commit waypoint";
+            this.button7.Click += this.btCommitWaypointInfo_Click;
             this.button9.Bounds = new System.Drawing.Rectangle(126, 134, 120, 23);
             this.button9.Name = "button9";
-            this.button9.Text = "button9";
+            this.button9.Text = "Reset to default";
+            this.button9.Click += this.btResetToDefault_Click;
             this.label11.AutoSize = true;
             this.label11.Name = "label11";
             this.label11.Text = "Waypoint";
@@ -1601,6 +1603,9 @@ namespace brineRex
             this.label13.Text = "Waypoint to add";
             this.pgWaypoint.Dock = DockStyle.Fill;
             this.pgWaypoint.Name = "pgWaypoint";
+            // Mono's grid raises SelectedObjectsChanged again whenever the form is disabled (by any
+            // modal dialog), and evalProjSpeed needs a waypoint then.
+            this.pgWaypoint.SelectedObject = new norveRix.ksWaypoinInfo();
             this.pgWaypoint.SelectedObjectsChanged += this.pgWaypoint_SelectedObjectsChanged;
             this.pgWaypointAdd.Dock = DockStyle.Fill;
             this.pgWaypointAdd.Name = "pgWaypointAdd";

@@ -345,14 +345,20 @@ namespace b
 		}
 
 		// The suspension animator's block: +0..+12 the wheels' turned angles (radians), +64..+76
-		// their speeds, +80..+92 their suspension travel, +96 the steering angle (radians), in the
-		// order LF, RF, LR, RR. The wheel nodes turn, rise and steer from where they were first.
+		// their speeds, +80..+92 their suspension positions (0..1, at rest 0.5), +96 the steering
+		// angle (radians), in the order LF, RF, LR, RR.
+		internal static unsafe SuspensionAnimator* createSuspensionAnimator()
+		{
+			float* f = (float*)allocBlock(128);
+			f[20] = f[21] = f[22] = f[23] = 0.5f;
+			return (SuspensionAnimator*)f;
+		}
+
+		// The wheel nodes turn, steer and rise (metres above rest) from where they were first.
 		internal static unsafe void animateWheels(SceneGraph* s, SuspensionAnimator* a, float dt)
 		{
 			float* f = (float*)a;
 			string[] wheels = { "WHEEL_LF", "WHEEL_RF", "WHEEL_LR", "WHEEL_RR" };
-			if (Enumerable.Range(0, 25).All(i => f[i] == 0 || (i >= 4 && i < 16)))
-				return;
 			for (int i = 0; i < 4; i++)
 			{
 				var n = findNode(getRoot(s), wheels[i]);
@@ -362,7 +368,7 @@ namespace b
 					gaugeBase[n] = start = n.matrix;
 				f[i] = (f[i] + f[16 + i] * dt) % (2f * (float)Math.PI);
 				var m = Matrix.Multiply(Matrix.Rotation(0, f[i] * 180f / (float)Math.PI), Matrix.Multiply(Matrix.Rotation(1, i < 2 ? f[24] * 180f / (float)Math.PI : 0f), start));
-				m[13] += f[20 + i];
+				m[13] += f[20 + i] - 0.5f;
 				n.matrix = m;
 			}
 		}

@@ -17,7 +17,6 @@ namespace norveRix
             mouseControl = NativeModule.createMouseControl();
             cameraManager = (norveRix.CameraManager*)NativeModule.createCameraManager();
             splineEditor = (norveRix.SplineEditor*)NativeModule.allocBlock(128);
-            suspAnimator = (norveRix.SuspensionAnimator*)NativeModule.allocBlock(128);
             animationSpeed = 1f;
             cameraSpeedMult = 1f;
             cameraPrecision = 1f;
@@ -25,11 +24,15 @@ namespace norveRix
         }
 
         /// <summary>
-        /// Turns the car's wheels and plays the camera spline when its mode is on.
+        /// Turns the car's wheels once car animations are loaded, and plays the camera spline when
+        /// its mode is on.
         /// </summary>
         public unsafe void update(float dt)
         {
-            NativeModule.animateWheels(sceneGraph, suspAnimator, dt * animationSpeed);
+            if(suspAnimator != null)
+            {
+                NativeModule.animateWheels(sceneGraph, suspAnimator, dt * animationSpeed);
+            }
             if(controlMode == norveRix.eCameraControlMode.eSpline && cameraSpline != null)
             {
                 float length = NativeModule.getCameraSplineLength(cameraSpline);
@@ -171,6 +174,7 @@ namespace norveRix
             {
                 NativeModule.loadAnimation(sceneGraph, file);
             }
+            suspAnimator = NativeModule.createSuspensionAnimator();
             return;
         }
 
