@@ -7,4 +7,5 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # The tests keep the editor's user settings and layouts in a home of their own.
 export HOME="$(mktemp -d)" MONO_IOMAP=all
 cd tests/brineRex.Tests/bin/Debug/net48
-xvfb-run -a -s "-screen 0 1600x1000x24" mono "$runner" brineRex.Tests.dll -noappdomain -parallel none "$@"
+# A window manager makes the shown window the active one, which SendKeys (the car view buttons) sends to.
+xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'evilwm >/dev/null 2>&1 & exec mono "$@"' sh "$runner" brineRex.Tests.dll -noappdomain -parallel none "$@"

@@ -79,7 +79,7 @@ namespace brineRex
         {
             if (n.Name.IndexOf(textFront) == 0)
             {
-                if (n.Name.LastIndexOf(textBack) == n.Name.Count() - textBack.Count() || textBack == "")
+                if (n.Name.EndsWith(textBack) || textBack == "")
                 {
                     l.Add(n);
                 }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using b.Engine;
@@ -306,6 +307,11 @@ namespace b
 			*(int*)g = addHandle(new EngineLights());
 			if (keyFilter == null)
 				Application.AddMessageFilter(keyFilter = new KeyFilter());
+			// Mono's X11 SendKeys takes a key with no entry in this table for the keysym of the same
+			// number ({F4} = 115 would arrive as 's'): F1..F12 are given their keysyms (0xFFBE on).
+			int[] keysyms = typeof(Form).Assembly.GetType("System.Windows.Forms.X11Keyboard")?.GetField("nonchar_vkey_key", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as int[];
+			for (int i = 0; keysyms != null && i < 12; i++)
+				keysyms[(int)Keys.F1 + i] = 0xFFBE + i;
 			return g;
 		}
 
