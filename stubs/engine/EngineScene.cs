@@ -99,7 +99,10 @@ namespace b
 		{
 			if (model.textures.TryGetValue(name, out var data))
 				return data;
-			string path = Path.Combine(Path.GetDirectoryName(model.fileName), name);
+			// A texture is looked for in the model's "texture" folder, then beside the model.
+			string path = Path.Combine(Path.GetDirectoryName(model.fileName), "texture", name);
+			if (!File.Exists(path))
+				path = Path.Combine(Path.GetDirectoryName(model.fileName), name);
 			return File.Exists(path) ? File.ReadAllBytes(path) : null;
 		}
 

@@ -36,7 +36,7 @@ namespace brineRex.Tests
                 Timer t = new Timer() { Interval = 1 };
                 t.Tick += (s, e) => progress |= Application.OpenForms.OfType<FormProgress>().Any(p => p.Visible);
                 t.Start();
-                answer(Path.Combine(d, "car.fbx"));
+                Ui.Pick(Path.Combine(d, "car.fbx"));
                 Ui.Menu(form, "openFBXToolStripMenuItem").PerformClick();
                 t.Stop();
                 Assert.True(progress);
@@ -45,7 +45,7 @@ namespace brineRex.Tests
                 Assert.Equal(MATERIALS, materialList(form, false));
                 Assert.True(File.Exists(Path.Combine(d, "texture", "NULL.dds")));
 
-                answer(Path.Combine(d, "driver.fbx"));
+                Ui.Pick(Path.Combine(d, "driver.fbx"));
                 Ui.Menu(form, "openFBXToolStripMenuItem").PerformClick();
                 Assert.Equal("SCENE_ROOT[0](" + CAR + "," + DRIVER + ")", describe(tree(form).Nodes[0], false));
                 Assert.Equal("body,glass,DefaultMaterial", string.Join(",", materials(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
@@ -145,12 +145,12 @@ namespace brineRex.Tests
             Ui.Run(() =>
             {
                 Form1 form = start(d, "car.fbx");
-                answer(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "trackToolStripMenuItem").PerformClick();
                 form.Close();
 
                 form = Ui.Start();
-                answer(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "openKN5ToolStripMenuItem").PerformClick();
                 Assert.Equal("SCENE_ROOT[0](" + CAR.Replace("car.fbx", "car.kn5") + ")", describe(tree(form).Nodes[0], false));
                 Assert.Equal(MATERIALS, materialList(form, false));
@@ -174,14 +174,14 @@ namespace brineRex.Tests
                 saved = snapshot(form);
                 for (int i = 0; i < 3; i++)
                 {
-                    answer(files[i]);
+                    Ui.Pick(files[i]);
                     Ui.Menu(form, items[i]).PerformClick();
                 }
                 Ui.Menu(form, "carExperimentalToolStripMenuItem").PerformClick();
                 form.Close();
             });
             Assert.Equal(files.Select(f => "KN5 " + f + " saved").Concat(new[] { "NOT SUPPORTED" }), Ui.Messages);
-            byte[] body = File.ReadAllBytes(Path.Combine(d, "body.png")), glass = File.ReadAllBytes(Path.Combine(d, "glass.png"));
+            byte[] body = File.ReadAllBytes(Path.Combine(d, "texture", "body.png")), glass = File.ReadAllBytes(Path.Combine(d, "texture", "glass.png"));
             Assert.Equal(new[] { true, false, true }, files.Select(f => contains(File.ReadAllBytes(f), body) && contains(File.ReadAllBytes(f), glass)));
             foreach (string f in files)
                 Assert.Equal(saved, reopen(f));
@@ -299,9 +299,12 @@ namespace brineRex.Tests
         /// <summary>The scene inputs copied to a fresh folder: loading writes beside them.</summary>
         private static string inputs()
         {
+            // The textures go in the "texture" folder: Mono's file dialog can hang on closing
+            // while it draws thumbnails of the images in the folder it shows.
             string d = Ui.TempFolder();
+            Directory.CreateDirectory(Path.Combine(d, "texture"));
             foreach (string f in Directory.GetFiles(Path.Combine(Ui.Folder, "data", "scene")))
-                File.Copy(f, Path.Combine(d, Path.GetFileName(f)));
+                File.Copy(f, Path.Combine(d, f.EndsWith(".png") ? "texture" : "", Path.GetFileName(f)));
             return d;
         }
 
@@ -312,24 +315,6 @@ namespace brineRex.Tests
             foreach (string f in fbx)
                 Ui.Call(form, "loadFBXFile", Path.Combine(folder, f), false);
             return form;
-        }
-
-        /// <summary>Answers the next file dialog with the file, as a user typing its name would.</summary>
-        private static void answer(string file)
-        {
-            Timer t = new Timer() { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-                if (f == null)
-                    return;
-                t.Stop();
-                object dialog = Ui.Field(f, "owner");
-                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                ((ComboBox)field("fileNameComboBox")).Text = file;
-                ((Button)field("openSaveButton")).PerformClick();
-            };
-            t.Start();
         }
 
         private static ApplicationSettingsBase settings()
@@ -386,7 +371,7 @@ namespace brineRex.Tests
             return Ui.Run(() =>
             {
                 Form1 form = Ui.Start();
-                answer(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "openKN5ToolStripMenuItem").PerformClick();
                 string s = snapshot(form);
                 form.Close();

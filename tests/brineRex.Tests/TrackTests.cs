@@ -19,40 +19,6 @@ namespace brineRex.Tests
     {
         private static string data(string name) => Path.Combine(Ui.Folder, "data", "track", name);
 
-        private static string pick;
-        private static Timer picker;
-
-        /// <summary>The next file or folder dialog is answered with the path, as a user picks it.</summary>
-        private static void Pick(string path)
-        {
-            pick = path;
-            if (picker == null)
-            {
-                picker = new Timer() { Interval = 50 };
-                picker.Tick += (s, e) => answerDialogs();
-                picker.Start();
-            }
-        }
-
-        private static void answerDialogs()
-        {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
-            {
-                object dialog = f.GetType().GetField("owner", all)?.GetValue(f);
-                if (dialog is FileDialog)
-                {
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", all).GetValue(dialog)).Text = pick;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", all).GetValue(dialog)).PerformClick();
-                }
-                else if (dialog is FolderBrowserDialog)
-                {
-                    typeof(FolderBrowserDialog).GetField("selectedPath", all).SetValue(dialog, pick);
-                    f.DialogResult = DialogResult.OK;
-                }
-            }
-        }
-
         /// <summary>Opens the editor, runs the body on the UI thread, and closes it.</summary>
         private static void with(Action<Form1, ksGraphics> body)
         {
@@ -108,7 +74,7 @@ namespace brineRex.Tests
 
         private static void loadAi(Form1 form)
         {
-            Pick(data("loop.ai"));
+            Ui.Pick(data("loop.ai"));
             Ui.Menu(form, "loadToolStripMenuItem").PerformClick();
             tab(form, "tpB_AI");
         }
@@ -151,7 +117,7 @@ namespace brineRex.Tests
                 Assert.Throws<FormatException>(() => click(form, "butAIForward1"));
                 Ui.Find<TextBox>(form, "txtCarGrip").Text = "1";
 
-                Pick(saved);
+                Ui.Pick(saved);
                 Ui.Menu(form, "saveToolStripMenuItem1").PerformClick();
             });
             Assert.Contains("AI Spline " + saved + " saved", Ui.Messages);
@@ -226,7 +192,7 @@ namespace brineRex.Tests
             {
                 ListBox list = Ui.Find<ListBox>(form, "lstTrackCameras");
                 Func<string[]> cameras = () => list.Items.Cast<kACCamera>().Select(c => c + " " + c.InPoint + " " + c.OutPoint).ToArray();
-                Pick(data("cameras.ini"));
+                Ui.Pick(data("cameras.ini"));
                 Ui.Menu(form, "openToolStripMenuItem").PerformClick();
                 Assert.Equal(new[] { "Start straight 0 0.25", "Hairpin 0.25 0.6", "Back 0.6 1" }, cameras());
 
@@ -253,10 +219,10 @@ namespace brineRex.Tests
                 click(form, "butAddCamera");
                 Assert.Equal("Camera 3 0 0", cameras()[3]);
 
-                Pick(saved);
+                Ui.Pick(saved);
                 Ui.Menu(form, "saveToolStripMenuItem").PerformClick();
                 before = cameras();
-                Pick(saved);
+                Ui.Pick(saved);
                 Ui.Menu(form, "openToolStripMenuItem").PerformClick();
                 after = cameras();
             });
@@ -276,10 +242,10 @@ namespace brineRex.Tests
             with((form, g) =>
             {
                 tab(form, "tpB_CameraSpline");
-                Pick(bad);
+                Ui.Pick(bad);
                 click(form, "but_browseSplineFile");
                 Assert.Equal("Invalid Spline specified", text(form, "lab_cameraSplineCurrentlySelectedFile"));
-                Pick(good);
+                Ui.Pick(good);
                 click(form, "but_browseSplineFile");
                 Assert.Equal("Valid Spline : " + good, text(form, "lab_cameraSplineCurrentlySelectedFile"));
                 Assert.Equal(new ksMathCore.Vector3(0, 2, 0).ToString(), g.getCameraPosition().ToString());
@@ -338,13 +304,13 @@ namespace brineRex.Tests
             with((form, g) =>
             {
                 loadCar(form);
-                Pick(saved);
+                Ui.Pick(saved);
                 Ui.Menu(form, "saveHierarchyToolStripMenuItem").PerformClick();
-                Pick(data("driver.knh"));
+                Ui.Pick(data("driver.knh"));
                 Ui.Menu(form, "loadDriverBasePosToolStripMenuItem").PerformClick();
                 Assert.Equal("1; 0.5; -2", position(node(form, "WHEEL_RR")));
                 Assert.Equal("-0.8; 0.3; 1.3", position(node(form, "WHEEL_LF")));
-                Pick(saved);
+                Ui.Pick(saved);
                 Ui.Menu(form, "loadDriverBasePosToolStripMenuItem").PerformClick();
                 Assert.Equal("0.8; 0.3; -1.3", position(node(form, "WHEEL_RR")));
             });
@@ -359,9 +325,9 @@ namespace brineRex.Tests
             int loaded = stacks.Count(x => x == "suspension");
             with((form, g) =>
             {
-                Pick(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "openFBXAnimationToolStripMenuItem").PerformClick();
-                Pick(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "openFBXAnimationToolStripMenuItem").PerformClick();
                 ToolStripMenuItem recent = Ui.Menu(form, "recentFBXAnimFilesToolStripMenuItem");
                 Assert.Equal(new[] { file }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
@@ -379,7 +345,7 @@ namespace brineRex.Tests
                 tab(form, "tpB_CarAnimation");
                 slide(form, "trSusRR", 5);
                 Assert.Null(block(g, "suspAnimator", 100));
-                Pick(data("animations"));
+                Ui.Pick(data("animations"));
                 click(form, "button5");
                 Assert.Equal(0.5f, at(block(g, "suspAnimator", 100), 92));
                 slide(form, "trSusLF", 10);
@@ -452,7 +418,7 @@ namespace brineRex.Tests
 
                 // Suspension -10..10 becomes 0..1, steer degrees radians, wheel speed tenths (the
                 // second and fourth wheels twice as fast).
-                Pick(data("animations"));
+                Ui.Pick(data("animations"));
                 Ui.Call(form, "button5_Click", null, EventArgs.Empty);
                 slide(form, "trSusLF", -10);
                 slide(form, "trSusRF", 10);

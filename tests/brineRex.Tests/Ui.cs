@@ -69,15 +69,37 @@ namespace brineRex.Tests
             return result;
         }
 
+        private static string pick;
+
+        /// <summary>The next file or folder dialog is answered with the path, as a user picks it.</summary>
+        public static void Pick(string path)
+        {
+            pick = path;
+        }
+
         private static void answerMessageBoxes()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
             {
-                if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                object dialog = f.GetType().GetField("owner", all)?.GetValue(f);
+                if (f.GetType().Name == "MessageBoxForm")
                 {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", all);
                     Messages.Add(text == null ? f.Text : (string)text.GetValue(f));
                     f.DialogResult = Answer;
+                }
+                else if (pick != null && dialog is FileDialog)
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", all).GetValue(dialog)).Text = pick;
+                    pick = null;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", all).GetValue(dialog)).PerformClick();
+                }
+                else if (pick != null && dialog is FolderBrowserDialog)
+                {
+                    typeof(FolderBrowserDialog).GetField("selectedPath", all).SetValue(dialog, pick);
+                    pick = null;
+                    f.DialogResult = DialogResult.OK;
                 }
             }
         }
