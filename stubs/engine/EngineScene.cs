@@ -209,12 +209,13 @@ namespace b
 			File.WriteAllText(model.fileName + ".ini", ini.ToString());
 		}
 
-		// Applies the file to the model node of that name, by material and node names.
+		// Applies the file to the model node of that name, by material and node names; false when
+		// there is no such model or no such file.
 		internal static unsafe bool loadPersistence(SceneGraph* s, string file, string modelName, out uint key)
 		{
 			key = 0;
 			var model = getRoot(s).children.Find(n => n.name == modelName);
-			if (model == null)
+			if (model == null || !File.Exists(file))
 				return false;
 			var ini = new IniFile(file);
 			uint.TryParse(ini.Get("HEADER", "DLC_KEY"), out key);
