@@ -64,18 +64,6 @@ namespace brineRex.Tests
             t.Start();
         }
 
-        /// <summary>Answers the next file dialog as a user does: types the path and presses Open or Save.</summary>
-        private static void answerFileDialog(string path)
-        {
-            whenShown(f => f.GetType().Name == "DialogForm", f =>
-            {
-                object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                ((ComboBox)field("fileNameComboBox")).Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-            });
-        }
-
         private static void run(Action action)
         {
             Ui.Run(action);
@@ -197,7 +185,7 @@ namespace brineRex.Tests
                 set("ksPerPixelNM", 0.25f, "paint.png", true, 9);
                 Ui.Menu(form, "savePersistenceToolStripMenuItem").PerformClick();
                 set("ksPerPixel", 0.5f, "", false, 0);
-                answerFileDialog(fbx + ".ini");
+                Ui.Pick(fbx + ".ini");
                 load.PerformClick();
                 shader = paint.Shader;
                 diffuse = paint.getVar(1).getValue();
@@ -205,7 +193,7 @@ namespace brineRex.Tests
                 transparent = body.IsTransparent;
                 key = dlc.Value;
                 tree.SelectedNode = tree.Nodes[0];
-                answerFileDialog(fbx + ".ini");
+                Ui.Pick(fbx + ".ini");
                 load.PerformClick();
                 form.Close();
             });
@@ -244,12 +232,12 @@ namespace brineRex.Tests
                     Ui.Find<TextBox>(f, "txtKN5Folder").Text = folder;
                     setLod((CarProjectForm)f, 1, "lod_a.fbx", "car.kn5", "first" + Environment.NewLine + "second");
                     setLod((CarProjectForm)f, 2, "lod_b.fbx", "car_b.kn5", "");
-                    answerFileDialog(file);
+                    Ui.Pick(file);
                     Ui.Find<Button>(f, "btnSave").PerformClick();
                     f.Close();
                 });
                 Ui.Menu(form, "editProjectToolStripMenuItem").PerformClick();
-                answerFileDialog(file);
+                Ui.Pick(file);
                 Ui.Menu(form, "openProjectToolStripMenuItem").PerformClick();
                 Ui.Call(form, "openCarProject", other, true);
                 Ui.Menu(form, "recentProjectsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == file).PerformClick();
