@@ -911,10 +911,10 @@ namespace brineRex
                     {
                         noWarnings = false;
 
-                        // The warning message and the early stop fire only when the restart index
-                        // is negative. From the menu (index 0) a warning just clears noWarnings,
+                        // The warning message and the early stop fire when the export starts, from
+                        // the menu (index 0). A relaunch for a later LOD only clears noWarnings,
                         // which skips the persistence step below but still exports the KN5.
-                        if (Program.nextLodToRestart < 0)
+                        if (Program.nextLodToRestart <= 0)
                         {
                             StringBuilder sb = new StringBuilder();
                             sb.AppendLine($"Can't save persistences, as Lod #{ind} has a warning.");

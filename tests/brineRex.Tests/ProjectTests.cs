@@ -333,6 +333,10 @@ namespace brineRex.Tests
             Assert.Equal(new[] { "car_b.kn5", "car_c.kn5" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
             Assert.False(File.Exists(Path.Combine(folder, "lod_b.fbx.ini")));
             Assert.Contains("DLC_KEY=0", File.ReadAllLines(Path.Combine(Path.GetDirectoryName(noIni), "lod_b.fbx.ini")));
+            Ui.Messages.Clear();
+            main(f => Ui.Menu(f, "saveProjectAsKN5ToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
+            Assert.StartsWith("Can't save persistences, as Lod #2 has a warning.", Ui.Messages[0]);
+            Assert.True(File.Exists(Path.Combine(output, "car.kn5")));
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace brineRex.Tests
                 Assert.Equal(39 / 40f, g.getCurrentSplinePos());
                 Assert.Equal(-2f, waypoint(form).camber);
                 click(form, "butAIForward2");
-                Assert.True(g.getCurrentSplinePos() < 39 / 40f);
+                Assert.Equal(9 / 40f, g.getCurrentSplinePos());
                 click(form, "butAIBack2");
                 Assert.Equal(39 / 40f, g.getCurrentSplinePos());
 

@@ -182,15 +182,18 @@ namespace norveRix
 
         public unsafe void moveCurrentAIPoint(int step)
         {
-            // Zero and negative steps both move to the previous point; only a positive step moves
-            // forward, and the magnitude is ignored.
-            if(step <= 0)
+            // A step moves that many points: forward when positive, back otherwise (zero moves one
+            // point back).
+            for(int i = 0; i < System.Math.Max(1, System.Math.Abs(step)); i++)
             {
-                NativeModule.selectPreviousAIPoint(splineEditor);
-            }
-            else
-            {
-                NativeModule.selectNextAIPoint(splineEditor);
+                if(step <= 0)
+                {
+                    NativeModule.selectPreviousAIPoint(splineEditor);
+                }
+                else
+                {
+                    NativeModule.selectNextAIPoint(splineEditor);
+                }
             }
             return;
         }
