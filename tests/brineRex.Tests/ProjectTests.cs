@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using brineRex.Forms;
@@ -20,8 +19,6 @@ namespace brineRex.Tests
     public class ProjectTests
     {
         private static readonly string bat = Path.Combine(Ui.Folder, "brineRex.bat");
-
-        private static Exception tickError;
 
         private static string model(string folder, string name)
         {
@@ -46,50 +43,6 @@ namespace brineRex.Tests
             }
             p.write(Path.Combine(folder, "car.kscp"));
             return p.ProjectPathFilename;
-        }
-
-        /// <summary>Runs act on the first visible window that which accepts, once it shows.</summary>
-        private static void whenShown(Func<Form, bool> which, Action<Form> act)
-        {
-            Timer t = new Timer() { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && which(x));
-                if (f == null)
-                    return;
-                t.Dispose();
-                try { act(f); }
-                catch (Exception ex) { tickError = ex; f.Close(); }
-            };
-            t.Start();
-        }
-
-        private static void run(Action action)
-        {
-            Ui.Run(action);
-            Exception e = tickError;
-            tickError = null;
-            if (e != null)
-                throw e;
-        }
-
-        /// <summary>
-        /// Runs Program.Main as the start command does; act works on the window it shows once
-        /// loaded (its editor made), which is then closed if still open. Program's static fields are reset after.
-        /// </summary>
-        private static void main(Action<Form1> act, params string[] args)
-        {
-            Type program = typeof(Form1).Assembly.GetType("brineRex.Program");
-            run(() =>
-            {
-                if (act != null)
-                    whenShown(f => f is Form1 && Ui.Field(f, "editor") != null, f => { act((Form1)f); if (f.Visible) f.Close(); });
-                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
-            });
-            program.GetField("filename").SetValue(null, "");
-            program.GetField("proj").SetValue(null, Form1.Projects.Empty);
-            program.GetField("nextLodToRestart").SetValue(null, -1);
-            program.GetField("restart").SetValue(null, false);
         }
 
         /// <summary>
@@ -222,11 +175,11 @@ namespace brineRex.Tests
             model(folder, "lod_b.fbx");
             string title = null;
             string[] lods = null, tree = null;
-            run(() =>
+            Ui.Run(() =>
             {
                 Form1 form = Ui.Start();
                 Form1.us.UserName = "Tester";
-                whenShown(f => f is CarProjectForm, f =>
+                Ui.WhenShown(f => f is CarProjectForm, f =>
                 {
                     Ui.Find<TextBox>(f, "txtName").Text = "My Car";
                     Ui.Find<TextBox>(f, "txtKN5Folder").Text = folder;
@@ -294,11 +247,11 @@ namespace brineRex.Tests
             File.WriteAllText(Path.Combine(folder, "lod_a.fbx.ini"), "[HEADER]\r\nDLC_KEY=5\r\n[NODE_0]\r\nNAME=body\r\nTRANSPARENT=1\r\n");
             File.Delete(bat);
             Ui.Messages.Clear();
-            main(f => Ui.Menu(f, "saveProjectAsKN5ToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
+            Ui.Main(f => Ui.Menu(f, "saveProjectAsKN5ToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
             string[] next = relaunch();
             Assert.Equal(new[] { "-f=" + file, "-p=Car", "-l=1" }, next);
             Assert.Equal(new[] { "car.kn5" }, Directory.GetFiles(output).Select(Path.GetFileName));
-            main(null, next);
+            Ui.Main(null, next);
             Assert.Equal(new[] { "-f=" + file, "-p=Car" }, relaunch());
             Assert.Equal(new[] { "car.kn5", "car_b.kn5" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
             string[] ini = File.ReadAllLines(Path.Combine(folder, "lod_b.fbx.ini"));
@@ -328,13 +281,13 @@ namespace brineRex.Tests
             });
             Assert.Equal(new[] { "Can't run this function. Some FBX are open in the editor.", "Add Path to Project" }, Ui.Messages);
             Assert.Empty(Directory.GetFiles(output));
-            main(null, "-p=Car", "-f=" + file, "-l=1");
-            main(null, "-p=Car", "-f=" + noIni, "-l=1");
+            Ui.Main(null, "-p=Car", "-f=" + file, "-l=1");
+            Ui.Main(null, "-p=Car", "-f=" + noIni, "-l=1");
             Assert.Equal(new[] { "car_b.kn5", "car_c.kn5" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
             Assert.False(File.Exists(Path.Combine(folder, "lod_b.fbx.ini")));
             Assert.Contains("DLC_KEY=0", File.ReadAllLines(Path.Combine(Path.GetDirectoryName(noIni), "lod_b.fbx.ini")));
             Ui.Messages.Clear();
-            main(f => Ui.Menu(f, "saveProjectAsKN5ToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
+            Ui.Main(f => Ui.Menu(f, "saveProjectAsKN5ToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
             Assert.StartsWith("Can't save persistences, as Lod #2 has a warning.", Ui.Messages[0]);
             Assert.True(File.Exists(Path.Combine(output, "car.kn5")));
         }
@@ -343,7 +296,7 @@ namespace brineRex.Tests
         public void RestartEditorRelaunchesAnEmptyEditor()
         {
             string file = project(Ui.TempFolder(), "", lod("lod_a.fbx", "car.kn5"));
-            main(f => Ui.Menu(f, "restartEditorToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
+            Ui.Main(f => Ui.Menu(f, "restartEditorToolStripMenuItem").PerformClick(), "-p=Car", "-f=" + file);
             Assert.Empty(relaunch());
         }
 
@@ -353,7 +306,7 @@ namespace brineRex.Tests
             string folder = Path.Combine(Ui.TempFolder(), "100% car");
             Directory.CreateDirectory(folder);
             string file = project(folder, "", lod("lod_a.fbx", "car.kn5"));
-            main(f => Ui.Call(f, "restartEditor", Form1.Projects.Car, 2), "-p=Car", "-f=" + file);
+            Ui.Main(f => Ui.Call(f, "restartEditor", Form1.Projects.Car, 2), "-p=Car", "-f=" + file);
             Assert.Equal("start \"\" \"" + Path.Combine(Ui.Folder, "brineRex.exe") + "\" -f=\"" + file.Replace("%", "%%") + "\" -p=\"Car\" -l=2", File.ReadAllLines(bat)[1]);
             Assert.Equal(new[] { "-f=" + file, "-p=Car", "-l=2" }, relaunch());
         }

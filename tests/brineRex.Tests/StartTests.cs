@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,7 +16,7 @@ namespace brineRex.Tests
             string title = null, fov = null, fovLabel = null;
             bool fileMenu = false, layout0 = false;
             string[] pages = null, shaders = null, engineShaders = null, weathers = null, filters = null;
-            main(form =>
+            Ui.Main(form =>
             {
                 title = form.Text;
                 fileMenu = Ui.Menu(form, "fileToolStripMenuItem").Visible;
@@ -72,37 +71,6 @@ namespace brineRex.Tests
             });
         }
 
-        private static Type program = typeof(Form1).Assembly.GetType("brineRex.Program");
-
-        /// <summary>
-        /// Runs Program.Main; the window it opens is read, then closed, by watch (a window that
-        /// closes itself needs none).
-        /// </summary>
-        private static void main(Action<Form1> watch, params string[] args)
-        {
-            Ui.Run(() =>
-            {
-                Timer t = new Timer() { Interval = 100 };
-                t.Tick += (s, e) =>
-                {
-                    Form1 f = Application.OpenForms.OfType<Form1>().FirstOrDefault(x => x.Visible && Ui.Field(x, "editor") != null);
-                    if (f != null)
-                    {
-                        t.Stop();
-                        try { watch(f); }
-                        finally { f.Close(); }
-                    }
-                };
-                if (watch != null)
-                    t.Start();
-                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
-                t.Stop();
-                program.GetField("filename").SetValue(null, "");
-                program.GetField("proj").SetValue(null, Form1.Projects.Empty);
-                program.GetField("nextLodToRestart").SetValue(null, -1);
-            });
-        }
-
         private static string project(string folder, params string[] lods)
         {
             string file = Path.Combine(folder, "car.kscp");
@@ -119,7 +87,7 @@ namespace brineRex.Tests
             string file = project(Ui.TempFolder(), "lod_a.fbx", "lod_b.fbx");
             string title = null;
             bool lod2 = false, lod3 = true;
-            main(f =>
+            Ui.Main(f =>
             {
                 title = f.Text;
                 lod2 = Ui.Menu(f, "loadLod2ToolStripMenuItem").Available;
@@ -134,7 +102,7 @@ namespace brineRex.Tests
         public void AMissingFileEndsTheProgramBeforeAnyWindow()
         {
             bool opened = false;
-            main(f => opened = true, "-p=Car", "-f=" + Path.Combine(Ui.TempFolder(), "none.kscp"));
+            Ui.Main(f => opened = true, "-p=Car", "-f=" + Path.Combine(Ui.TempFolder(), "none.kscp"));
             Assert.False(opened);
         }
 
@@ -149,7 +117,7 @@ namespace brineRex.Tests
             string bat = Path.Combine(Ui.Folder, "brineRex.bat");
             File.Delete(bat);
             Ui.Messages.Clear();
-            main(null, "-p=Car", "-f=" + file, "-l=1");
+            Ui.Main(null, "-p=Car", "-f=" + file, "-l=1");
             Assert.Contains("KN5 saved!", Ui.Messages);
             string start = File.ReadAllLines(bat)[1];
             Assert.EndsWith("brineRex.exe\" -f=\"" + file + "\" -p=\"Car\"", start);

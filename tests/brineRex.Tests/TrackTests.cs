@@ -19,16 +19,7 @@ namespace brineRex.Tests
     {
         private static string data(string name) => Path.Combine(Ui.Folder, "data", "track", name);
 
-        /// <summary>Opens the editor, runs the body on the UI thread, and closes it.</summary>
-        private static void with(Action<Form1, ksGraphics> body)
-        {
-            Ui.Run(() =>
-            {
-                Form1 form = Ui.Start();
-                try { body(form, ((Editor)Ui.Field(form, "editor")).ksGraphics); }
-                finally { form.Close(); }
-            });
-        }
+        private static void with(Action<Form1, ksGraphics> body) => Ui.With(form => body(form, ((Editor)Ui.Field(form, "editor")).ksGraphics));
 
         /// <summary>
         /// The first bytes of an engine block the wrapper holds, or null if it holds none (Mono's

@@ -58,8 +58,62 @@ namespace brineRex.Tests
                 });
                 done.Wait();
             }
+            error = error ?? tickError;
+            tickError = null;
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        private static Exception tickError;
+
+        /// <summary>
+        /// Runs act on the first visible window that which accepts, once it shows; what act throws
+        /// closes that window and is thrown by Run. Disposing the timer returned stops the wait.
+        /// </summary>
+        public static IDisposable WhenShown(Func<Form, bool> which, Action<Form> act)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer() { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && which(x));
+                if (f == null)
+                    return;
+                t.Dispose();
+                try { act(f); }
+                catch (Exception ex) { tickError = ex; f.Close(); }
+            };
+            t.Start();
+            return t;
+        }
+
+        /// <summary>
+        /// Runs Program.Main as the start command does; act works on the window it shows once
+        /// loaded (its editor made), which is then closed if still open (a window that closes
+        /// itself needs no act). Program's static fields are reset after.
+        /// </summary>
+        public static void Main(Action<Form1> act, params string[] args)
+        {
+            Type program = typeof(Form1).Assembly.GetType("brineRex.Program");
+            Run(() =>
+            {
+                using (act == null ? null : WhenShown(f => f is Form1 && Field(f, "editor") != null, f => { act((Form1)f); if (f.Visible) f.Close(); }))
+                    program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+            });
+            program.GetField("filename").SetValue(null, "");
+            program.GetField("proj").SetValue(null, Form1.Projects.Empty);
+            program.GetField("nextLodToRestart").SetValue(null, -1);
+            program.GetField("restart").SetValue(null, false);
+        }
+
+        /// <summary>Opens the main window, runs the body on the UI thread, and closes it.</summary>
+        public static void With(Action<Form1> body)
+        {
+            Run(() =>
+            {
+                Form1 form = Start();
+                try { body(form); }
+                finally { form.Close(); }
+            });
         }
 
         public static T Run<T>(Func<T> f)

@@ -12,16 +12,6 @@ namespace brineRex.Tests
 {
     public class ViewTests
     {
-        private static void withForm(Action<Form1> action)
-        {
-            Ui.Run(() =>
-            {
-                Form1 form = Ui.Start();
-                try { action(form); }
-                finally { form.Close(); }
-            });
-        }
-
         private static ksGraphics graphics(Form1 form)
         {
             return ((Editor)Ui.Field(form, "editor")).ksGraphics;
@@ -45,7 +35,7 @@ namespace brineRex.Tests
         [Fact]
         public void TheCamerasTabShowsTheCameraItsFovNearPlaneAndPlace()
         {
-            withForm(form =>
+            Ui.With(form =>
             {
                 kCamera camera = graphics(form).getCamera();
                 ListBox cameras = Ui.Find<ListBox>(form, "lstCameras");
@@ -80,7 +70,7 @@ namespace brineRex.Tests
         [Fact]
         public void TheIlluminationTabSetsTheSunShadowsWeatherFilterGridAndAxis()
         {
-            withForm(form =>
+            Ui.With(form =>
             {
                 Ui.Find<TabControl>(form, "tabBottom").SelectedTab = Ui.Find<TabPage>(form, "tpB_Illumination");
                 kLightSettings sun = light(form);
@@ -144,7 +134,7 @@ namespace brineRex.Tests
             string[] texts = files.Select(File.ReadAllText).ToArray();
             try
             {
-                withForm(form =>
+                Ui.With(form =>
                 {
                     light(form).SkyColor = Color.FromArgb(10, 20, 30);
                     light(form).FogColor = Color.FromArgb(40, 50, 60);
@@ -152,7 +142,7 @@ namespace brineRex.Tests
                     Ui.Find<Button>(form, "butSaveColors").PerformClick();
                     Assert.Equal(Color.FromArgb(10, 20, 30), light(form).SkyColor);
                 });
-                withForm(form =>
+                Ui.With(form =>
                 {
                     Assert.Equal(Color.FromArgb(10, 20, 30), light(form).SkyColor);
                     Assert.Equal(Color.FromArgb(40, 50, 60), light(form).FogColor);
@@ -168,7 +158,7 @@ namespace brineRex.Tests
         [Fact]
         public void TheSunHeadingStepsFortyFiveDegreesWithTheCodesWrap()
         {
-            withForm(form =>
+            Ui.With(form =>
             {
                 kLightSettings sun = light(form);
                 Func<string, float, float> step = (button, from) =>
@@ -249,7 +239,7 @@ namespace brineRex.Tests
             string[] weathers = null;
             try
             {
-                withForm(form =>
+                Ui.With(form =>
                 {
                     Timer t = new Timer() { Interval = 50 };
                     t.Tick += (s, e) =>
@@ -312,7 +302,7 @@ namespace brineRex.Tests
         [Fact]
         public void AGaugeTakesTheSelectedNodeAndItsTestValueTurnsThatNode()
         {
-            withForm(form =>
+            Ui.With(form =>
             {
                 loadGauges(form);
                 TreeView tree = Ui.Find<TreeView>(form, "treeView1");
@@ -335,7 +325,7 @@ namespace brineRex.Tests
         [Fact]
         public void EachScriptControlCopiesItsText()
         {
-            withForm(form =>
+            Ui.With(form =>
             {
                 loadGauges(form);
                 TreeView materials = Ui.Find<TreeView>(form, "trMaterials");

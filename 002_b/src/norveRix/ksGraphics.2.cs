@@ -81,7 +81,7 @@ namespace norveRix
 
         public unsafe string getModelFilename(int modelIndex)
         {
-            b.Engine.EngineNode root = NativeModule.getNode(*(int*)((byte*)sceneGraph + 4));
+            b.Engine.EngineNode root = NativeModule.getRoot(sceneGraph);
             if(modelIndex < 0 || modelIndex >= root.children.Count)
             {
                 return "";
@@ -152,7 +152,7 @@ namespace norveRix
 
         public unsafe void reorderNodes()
         {
-            NativeModule.reorderNodes(NativeModule.getNode(*(int*)((byte*)sceneGraph + 4)));
+            NativeModule.reorderNodes(NativeModule.getRoot(sceneGraph));
             return;
         }
 
@@ -195,7 +195,7 @@ namespace norveRix
         /// </summary>
         public unsafe void addCubeMapNode(string name)
         {
-            b.Engine.EngineNode n = NativeModule.findNode(NativeModule.getNode(*(int*)((byte*)sceneGraph + 4)), name);
+            b.Engine.EngineNode n = NativeModule.findNode(NativeModule.getRoot(sceneGraph), name);
             if(n != null)
             {
                 cubeMapParent = (norveRix.Node*)NativeModule.allocBlock(16);
