@@ -25,7 +25,7 @@ namespace brineRex.Tests
         /// The first bytes of an engine block the wrapper holds, or null if it holds none (Mono's
         /// reflection cannot read a pointer field, so a small method loads it).
         /// </summary>
-        private static byte[] block(ksGraphics g, string field, int size)
+        internal static byte[] block(ksGraphics g, string field, int size)
         {
             DynamicMethod load = new DynamicMethod("", typeof(IntPtr), new[] { typeof(ksGraphics) }, typeof(TrackTests), true);
             ILGenerator il = load.GetILGenerator();

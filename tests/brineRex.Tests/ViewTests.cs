@@ -68,6 +68,22 @@ namespace brineRex.Tests
         }
 
         [Fact]
+        public void TheMouseSpeedSliderSetsTheStepItNamesWhateverCameBefore()
+        {
+            Ui.With(form =>
+            {
+                TrackBar slider = Ui.Find<TrackBar>(form, "trkMouseSpeed");
+                float[] steps = new float[5];
+                foreach (int v in new[] { -1, -2, -3, -4, 0 })
+                {
+                    slider.Value = v;
+                    steps[-v] = BitConverter.ToSingle(TrackTests.block(graphics(form), "mouseControl", 8), 4);
+                }
+                Assert.Equal(new[] { 1f, 0.75f, 0.5f, 0.25f, 0.05f }, steps);
+            });
+        }
+
+        [Fact]
         public void TheIlluminationTabSetsTheSunShadowsWeatherFilterGridAndAxis()
         {
             Ui.With(form =>

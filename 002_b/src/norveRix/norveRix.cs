@@ -110,9 +110,7 @@ namespace norveRix
 
         public unsafe void setMoveSpeedSteps(float @base, float shift, float ctrl)
         {
-            // The base step is scaled by the value already stored at offset 4 of the mouse
-            // control, so repeated calls compound rather than set it.
-            NativeModule.setCameraMoveSpeedSteps(mouseControl, *(float*)((byte*)mouseControl + 4) * @base, shift, ctrl);
+            NativeModule.setCameraMoveSpeedSteps(mouseControl, @base, shift, ctrl);
             return;
         }
 
