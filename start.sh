@@ -7,6 +7,6 @@ here="$(cd "$(dirname "$0")" && pwd)"
 cd "$here/001_brineRex/bin/Debug/net48"
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'evilwm -fn fixed >/dev/null 2>&1 & exec bash "$@"' sh "$here/stubs/shell/cmd.sh" "$PWD/brineRex.exe" "$@"
+  exec xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'openbox >/dev/null 2>&1 & exec bash "$@"' sh "$here/stubs/shell/cmd.sh" "$PWD/brineRex.exe" "$@"
 fi
 exec bash "$here/stubs/shell/cmd.sh" "$PWD/brineRex.exe" "$@"

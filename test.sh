@@ -8,4 +8,4 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 export HOME="$(mktemp -d)" MONO_IOMAP=all
 cd tests/brineRex.Tests/bin/Debug/net48
 # A window manager makes the shown window the active one, which SendKeys (the car view buttons) sends to.
-xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'evilwm -fn fixed >/dev/null 2>&1 & exec mono "$@"' sh "$runner" brineRex.Tests.dll -noappdomain -parallel none "$@"
+xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'openbox >/dev/null 2>&1 & exec mono "$@"' sh "$runner" brineRex.Tests.dll -noappdomain -parallel none "$@"

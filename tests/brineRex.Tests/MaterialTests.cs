@@ -320,8 +320,13 @@ namespace brineRex.Tests
                 click(form, "btnBlurred");
                 Assert.False(pump(() => g.areBlurredRimsVisible() != rims, 500));
             });
-            edit(model(), form =>
+            // Opened through File > Open FBX with the pointer over the form, as a user's is: the window
+            // manager makes the form active again when the dialog, or a message box, closes.
+            edit(null, form =>
             {
+                Ui.Pick(model());
+                Cursor.Position = form.PointToScreen(new System.Drawing.Point(form.ClientSize.Width / 2, form.ClientSize.Height / 2));
+                menu(form, "openFBX");
                 ksGraphics g = ((Editor)Ui.Field(form, "editor")).ksGraphics;
                 Assert.True(active(form));
                 bool rims = g.areBlurredRimsVisible(), hd = g.isCockpitHD();
@@ -338,6 +343,8 @@ namespace brineRex.Tests
                 click(form, "btnDamage");
                 Assert.Equal(new[] { on, on, on, on }, value(glass, "damageZones"));
                 Assert.True(pump(() => g.areGlassesBrokenShowed() != broken));
+                menu(form, "savePersistence");
+                Assert.True(active(form));
                 click(form, "btnDamage");
                 Assert.Equal(new[] { 1 - on, 1 - on, 1 - on, 1 - on }, value(glass, "damageZones"));
                 Assert.True(pump(() => g.areGlassesBrokenShowed() == broken));
