@@ -908,9 +908,9 @@ namespace brineRex
 				lstTrackCameras.Items.Add(camera);
 			}
 
-			// Restores the previous index, which must still be valid after the list reload. -1
-			// leaves nothing selected.
-			lstTrackCameras.SelectedIndex = index;
+			// Restores the previous index while the reloaded list still has it; otherwise, as
+			// with -1, nothing is selected.
+			lstTrackCameras.SelectedIndex = index < lstTrackCameras.Items.Count ? index : -1;
 		}
 
 		private void butAddCamera_Click(object sender, EventArgs e)

@@ -344,10 +344,8 @@ namespace brineRex
 
         private void collapseButton_Click(object sender, EventArgs e)
         {
-            if (treeView1.Nodes.Count > 0)
+            if (treeView1.Nodes.Count > 0 && treeView1.SelectedNode != null)
             {
-                // SelectedNode is not checked, so this assumes a tree node is selected whenever
-                // the tree has nodes.
                 var n = treeView1.SelectedNode.Tag as kNode;
                 editor.ksGraphics.collapseNode(n);
                 editor.refreshTree(treeView1);
@@ -537,6 +535,7 @@ namespace brineRex
             if (treeView1.GetNodeCount(true) == 0)
             {
                 MessageBox.Show("Load a .FBX model first");
+                formsTopMost(Settings.Default.CurrentTopMostForm);
                 return;
             }
 
@@ -548,7 +547,7 @@ namespace brineRex
                 {
                     string filename = oFileDialogPersistence.FileName;
                     // SelectedNode can be null here. The resulting exception is caught below and
-                    // reported as a missing model selection.
+                    // reported as a missing model selection; any other error is shown as it is.
                     string nodeName = treeView1.SelectedNode.Text;
                     uint DLCKey = 0;
 
@@ -561,9 +560,9 @@ namespace brineRex
                         MessageBox.Show("Persistence load failed, check if you selected the right node in the TreeView");
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("You must select a model in the TreeView first");
+                    MessageBox.Show(treeView1.SelectedNode == null ? "You must select a model in the TreeView first" : ex.Message);
                 }
             }
 
@@ -753,9 +752,13 @@ namespace brineRex
         private void evalProjSpeed()
         {
             var waypoint = pgWaypoint.SelectedObject as ksWaypoinInfo;
-            // Camber is converted from degrees to radians. float.Parse throws if the grip text is
-            // empty or invalid, and waypoint is null when the grid holds no ksWaypoinInfo.
-            labProjSpeed.Text = ((int)editor.ksGraphics.evalProjSpeed(waypoint.radius, float.Parse(txtCarGrip.Text), MathHelper.ToRadians(waypoint.camber))).ToString();
+            float grip;
+            // Camber is converted from degrees to radians. With no waypoint in the grid, or a grip
+            // text that is no number, no projected speed is shown.
+            if (waypoint != null && float.TryParse(txtCarGrip.Text, out grip))
+                labProjSpeed.Text = ((int)editor.ksGraphics.evalProjSpeed(waypoint.radius, grip, MathHelper.ToRadians(waypoint.camber))).ToString();
+            else
+                labProjSpeed.Text = String.Empty;
         }
 
         private void editorDataToolStripMenuItem_Click(object sender, EventArgs e)
@@ -813,12 +816,13 @@ namespace brineRex
             if (carProjectModel != null)
             {
                 Text = $"brineRex - {carProjectModel.Name} Project ";
+                loadLod1ToolStripMenuItem.Visible = loadLod2ToolStripMenuItem.Visible = loadLod3ToolStripMenuItem.Visible = loadLod4ToolStripMenuItem.Visible = false;
 
                 if (carProjectModel.Lods.Count > 0)
                 {
-                    // i advances only for LODs that have an FBX name, so an unnamed LOD does not
-                    // use up a menu slot. Entries are only ever made visible here, never hidden,
-                    // and LODs past the fourth get no menu item.
+                    // Menu item i loads Lods[i-1], so i advances for every LOD and only the items
+                    // of LODs that have an FBX name are shown. Items of a project opened before
+                    // are hidden above, and LODs past the fourth get no menu item.
                     int i = 1;
                     foreach (var l in carProjectModel.Lods)
                     {
@@ -831,9 +835,9 @@ namespace brineRex
                                 case 3: loadLod3ToolStripMenuItem.Visible = true; break;
                                 case 4: loadLod4ToolStripMenuItem.Visible = true; break;
                             }
-
-                            i++;
                         }
+
+                        i++;
                     }
                 }
             }
@@ -871,6 +875,7 @@ namespace brineRex
             if (treeView1.Nodes.Count > 0)
             {
                 MessageBox.Show(this, "Can't run this function. Some FBX are open in the editor.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                formsTopMost(Settings.Default.CurrentTopMostForm);
                 return;
             }
 

@@ -48,15 +48,15 @@ namespace brineRex {
         }
 
         /// <summary>
-        /// The F4 key is sent to toggle the damage view. The glass state read back from the
-        /// renderer then decides whether every material's damageZones variable gets 1 or 0 in all
-        /// four components.
+        /// The F4 key is sent, and handled before the state is read, to toggle the damage view.
+        /// The glass state read back from the renderer then decides whether every material's
+        /// damageZones variable gets 1 or 0 in all four components.
         /// </summary>
         private void btnDamage_Click(object sender, EventArgs e)
         {
             if (treeView1.Nodes.Count == 0)
                 return;                        
-            SendKeys.Send("{F4}");
+            SendKeys.SendWait("{F4}");
             areGlassesBrokenShowed = editor.ksGraphics.areGlassesBrokenShowed();
             float value = areGlassesBrokenShowed ? 1.0f : 0.0f;
 
@@ -297,7 +297,8 @@ namespace brineRex {
                     editor.ksGraphics.getModelFilename(getModelFirstNode(ref treeView1, treeView1.SelectedNode)));
             }
             if (frm != null)
-                frm.ShowDialog();
+                using (frm)
+                    frm.ShowDialog();
             formsTopMost(Properties.Settings.Default.CurrentTopMostForm);
         }
         /// <summary>
@@ -772,6 +773,8 @@ namespace brineRex {
         /// </summary>
         private void cbDashboard_SelectedIndexChanged(object sender, EventArgs e)
         {
+            foreach (Control c in pnlDashboardTarget.Controls.Cast<Control>().ToList())
+                c.Dispose();
             pnlDashboardTarget.Controls.Clear();
             string name = cbDataScript.Text;
             if (name == "Analogic - Water Temp")

@@ -47,7 +47,7 @@ namespace brineRex
 		
 		private void copyMaterialToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			norveRix.kMaterial mat = (norveRix.kMaterial)this.trMaterials.SelectedNode.Tag;
+			norveRix.kMaterial mat = this.trMaterials.SelectedNode?.Tag as norveRix.kMaterial;
 			this.clipMatVars = new List<KeyValuePair<string, string>>();
 			foreach (Control c in this.panVars.Controls) {
 				if (c is ksMaterialVar) {
@@ -64,7 +64,7 @@ namespace brineRex
 			if (MessageBox.Show(this, "Do you really want to paste the material values","Warning",MessageBoxButtons.YesNo,MessageBoxIcon.Hand) == System.Windows.Forms.DialogResult.No) {
 				return;
 			}
-			norveRix.kMaterial mat = (norveRix.kMaterial)this.trMaterials.SelectedNode.Tag;
+			norveRix.kMaterial mat = this.trMaterials.SelectedNode?.Tag as norveRix.kMaterial;
 			foreach (KeyValuePair<string,string> kvp in clipMatVars) {
 				foreach (Control c in this.panVars.Controls) {
                                     if (c is ksMaterialVar) {

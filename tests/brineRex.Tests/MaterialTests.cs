@@ -207,6 +207,8 @@ namespace brineRex.Tests
             {
                 select(form, "trMaterials", "paint");
                 type(var(form, "ksSpecular"), "0.1, 0.2, 0.3, 0.4");
+                // With no entry selected the values shown are copied all the same.
+                Ui.Find<TreeView>(form, "trMaterials").SelectedNode = null;
                 menu(form, "copyMaterial");
                 kMaterial light = (kMaterial)select(form, "trMaterials", "light").Tag;
                 Ui.Messages.Clear();
@@ -335,19 +337,22 @@ namespace brineRex.Tests
                 click(form, "btnCockpitHr");
                 Assert.True(pump(() => g.isCockpitHD() != hd));
 
-                // The glass state is read before the key arrives; the engine's flag changes after.
+                // The wrapper tells the engine's glass state, which the key has toggled before the
+                // handler reads it: broken glass shown gives damageZones 1.
+                FieldInfo engine = typeof(ksGraphics).Assembly.GetType("b.ThisModule").GetField("areBrokenGlassShowed", BindingFlags.NonPublic | BindingFlags.Static);
                 kMaterial glass = (kMaterial)select(form, "trMaterials", "glass").Tag;
                 Ui.Find<ComboBox>(form, "cmbShader").SelectedItem = "ksWindscreen";
                 bool broken = g.areGlassesBrokenShowed();
-                float on = broken ? 1f : 0f;
+                Assert.Equal(engine.GetValue(null), broken);
+                float on = broken ? 0f : 1f;
                 click(form, "btnDamage");
+                Assert.NotEqual(broken, g.areGlassesBrokenShowed());
                 Assert.Equal(new[] { on, on, on, on }, value(glass, "damageZones"));
-                Assert.True(pump(() => g.areGlassesBrokenShowed() != broken));
                 menu(form, "savePersistence");
                 Assert.True(active(form));
                 click(form, "btnDamage");
+                Assert.Equal(broken, g.areGlassesBrokenShowed());
                 Assert.Equal(new[] { 1 - on, 1 - on, 1 - on, 1 - on }, value(glass, "damageZones"));
-                Assert.True(pump(() => g.areGlassesBrokenShowed() == broken));
             });
         }
 

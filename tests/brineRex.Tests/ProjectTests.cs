@@ -167,6 +167,8 @@ namespace brineRex.Tests
             Ui.Find<TextBox>(page, "txtNotes").Text = notes;
         }
 
+        private static string[] available(Form1 form) => Enumerable.Range(1, 4).Where(i => Ui.Menu(form, "loadLod" + i + "ToolStripMenuItem").Available).Select(i => "LOD " + i).ToArray();
+
         [Fact]
         public void EditProjectSavesAProjectThatOpensWithItsLodsAndIsRemembered()
         {
@@ -193,10 +195,24 @@ namespace brineRex.Tests
                 Ui.Pick(file);
                 Ui.Menu(form, "openProjectToolStripMenuItem").PerformClick();
                 Ui.Call(form, "openCarProject", other, true);
+                Assert.Empty(available(form));
                 Ui.Menu(form, "recentProjectsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == file).PerformClick();
                 title = form.Text;
-                lods = Enumerable.Range(1, 4).Where(i => Ui.Menu(form, "loadLod" + i + "ToolStripMenuItem").Available).Select(i => "LOD " + i).ToArray();
+                lods = available(form);
                 Ui.Menu(form, "loadLod2ToolStripMenuItem").PerformClick();
+
+                // Edited with no FBX for LOD 2 and lod_b for LOD 3, each menu item loads its own LOD.
+                Ui.WhenShown(f => f is CarProjectForm, f =>
+                {
+                    setLod((CarProjectForm)f, 2, "", "", "");
+                    setLod((CarProjectForm)f, 3, "lod_b.fbx", "car_b.kn5", "");
+                    Ui.Pick(Path.Combine(folder, "edited.kscp"));
+                    Ui.Find<Button>(f, "btnSave").PerformClick();
+                    f.Close();
+                });
+                Ui.Menu(form, "editProjectToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "LOD 1", "LOD 3" }, available(form));
+                Ui.Menu(form, "loadLod3ToolStripMenuItem").PerformClick();
                 tree = Ui.Find<TreeView>(form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 form.Close();
             });
@@ -205,7 +221,7 @@ namespace brineRex.Tests
                 Assert.Contains(line, kscp);
             Assert.Equal("brineRex - My Car Project ", title);
             Assert.Equal(new[] { "LOD 1", "LOD 2" }, lods);
-            Assert.Equal(new[] { "lod_b.fbx" }, tree);
+            Assert.Equal(new[] { "lod_b.fbx", "lod_b.fbx" }, tree);
         }
 
         [Fact]
@@ -225,6 +241,10 @@ namespace brineRex.Tests
                     Ui.Find<CheckBox>(panel, box).Checked = true;
                 CarProjectModel written = new CarProjectModel() { Name = "Car", Kn5OutputPath = "/out" };
                 written.Lods.Add(panel.getLod());
+                // Written first with a second LOD: its section goes when the file is written again without it.
+                written.Lods.Add(panel.getLod());
+                written.write(file);
+                written.Lods.RemoveAt(1);
                 written.write(file);
                 File.WriteAllText(file, File.ReadAllText(file).Replace("EXPERIMENTAL=1", "EXPERIMENTAL=2").Replace("WARNING=1", "WARNING=true"));
                 read.read(file);

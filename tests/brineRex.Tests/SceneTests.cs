@@ -108,6 +108,9 @@ namespace brineRex.Tests
 
                     kMesh window = (kMesh)find(form, "WINDOW").Tag;
                     string windowCentre = centre(window);
+                    // With no node selected collapse does nothing.
+                    tv.SelectedNode = null;
+                    Ui.Find<Button>(form, "collapseButton").PerformClick();
                     tv.SelectedNode = find(form, "car.fbx");
                     Ui.Find<Button>(form, "collapseButton").PerformClick();
                     Assert.Equal("SCENE_ROOT[0](car.fbx[3](BODY[1],WINDOW[1],WHEEL_LF[1]))", describe(tv.Nodes[0], false));

@@ -104,8 +104,10 @@ namespace brineRex.Tests
                 click(form, "butCalcRadius");
                 Assert.Equal(20f, point(form, 15).radius, 2);
                 Assert.Equal("51", text(form, "labProjSpeed"));
+                // A grip that is no number gives no projected speed.
                 Ui.Find<TextBox>(form, "txtCarGrip").Text = "grip";
-                Assert.Throws<FormatException>(() => click(form, "butAIForward1"));
+                click(form, "butAIForward1");
+                Assert.Equal("", text(form, "labProjSpeed"));
                 Ui.Find<TextBox>(form, "txtCarGrip").Text = "1";
 
                 Ui.Pick(saved);
@@ -216,6 +218,12 @@ namespace brineRex.Tests
                 Ui.Pick(saved);
                 Ui.Menu(form, "openToolStripMenuItem").PerformClick();
                 after = cameras();
+
+                // Reopening a file of fewer cameras leaves none selected.
+                list.SelectedIndex = 3;
+                Ui.Pick(data("cameras.ini"));
+                Ui.Menu(form, "openToolStripMenuItem").PerformClick();
+                Assert.Equal(-1, list.SelectedIndex);
             });
             Assert.Equal(before, after);
             string[] ini = File.ReadAllLines(saved);
@@ -407,8 +415,7 @@ namespace brineRex.Tests
                 Ui.Call(form, "txtAnimationSpeed_Scroll", null, EventArgs.Empty);
                 Assert.Equal(1.5f, (float)Ui.Field(g, "animationSpeed"), 4);
 
-                // Suspension -10..10 becomes 0..1, steer degrees radians, wheel speed tenths (the
-                // second and fourth wheels twice as fast).
+                // Suspension -10..10 becomes 0..1, steer degrees radians, wheel speed tenths.
                 Ui.Pick(data("animations"));
                 Ui.Call(form, "button5_Click", null, EventArgs.Empty);
                 slide(form, "trSusLF", -10);
@@ -417,7 +424,7 @@ namespace brineRex.Tests
                 slide(form, "trSteer", -45);
                 slide(form, "trWheelSpeed", 25);
                 byte[] animator = block(g, "suspAnimator", 100);
-                Assert.Equal(new[] { 2.5f, 5f, 2.5f, 5f, 0f, 1f, 0.7f, 0.5f, -0.7854f }, Enumerable.Range(16, 9).Select(i => (float)Math.Round(at(animator, i * 4), 4)));
+                Assert.Equal(new[] { 2.5f, 2.5f, 2.5f, 2.5f, 0f, 1f, 0.7f, 0.5f, -0.7854f }, Enumerable.Range(16, 9).Select(i => (float)Math.Round(at(animator, i * 4), 4)));
             });
         }
     }

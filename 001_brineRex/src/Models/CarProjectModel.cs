@@ -98,6 +98,9 @@ namespace brineRex.Models
                 // ScaleMult is a string, so a null value here throws before this key is written.
                 WritePrivateProfileString(SEC_LOD_ + i, SCALE_MULT, (Lods[i-1]).ScaleMult.ToString(), file);
             }
+            // Sections of LODs that the file held before and the list no longer has are removed.
+            for (int i = Lods.Count + 1; i <= 4; i++)
+                WritePrivateProfileString(SEC_LOD_ + i, null, null, file);
          }
 
     }

@@ -1019,7 +1019,7 @@ namespace b
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern uint SplineGetIndex(Spline* p0, int p1);
 
-		[DllImport("Kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+		[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern short GetAsyncKeyState(int p0);
@@ -3462,11 +3462,10 @@ namespace b
 								// one past the last entry.
 								IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4U + 8U));
 								IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), newSize);
-								// Note that in the fallback the count goes up by 4 entries while
-								// only 8 bytes are added.
+								// The 8 bytes added are 2 more entries.
 								end = (delegate*<void>*)((nint)block.ToPointer() - (nint)begin + (nint)end);
 								begin = (delegate*<void>*)block.ToPointer();
-								*__pexit_list_size = *__pexit_list_size + 4U;
+								*__pexit_list_size = *__pexit_list_size + 2U;
 							}
 						}
 						*end = func;

@@ -79,9 +79,7 @@ namespace norveRix
         [return: MarshalAs(UnmanagedType.U1)]
         public bool areGlassesBrokenShowed()
         {
-            // The result is the negation of the native flag, so it is true when that flag is
-            // false.
-            return !NativeModule.areBrokenGlassShowed ? true : false;
+            return NativeModule.areBrokenGlassShowed;
         }
 
         public void setGridVisibility([MarshalAs(UnmanagedType.U1)] bool value)
@@ -307,7 +305,7 @@ namespace norveRix
 
         public unsafe void setRenderAxisMode(int mode)
         {
-            *(int*)((byte*)camera1 + 108) = (*(int*)((byte*)camera1 + 108) != 2) ? 2 : 0;
+            *(int*)((byte*)camera1 + 108) = mode;
             return;
         }
 
@@ -330,9 +328,8 @@ namespace norveRix
             if(suspAnimator != null)
             {
                 *(float*)((byte*)suspAnimator + 64) = v;
-                // The second and fourth slots get double the speed while the first and third get
-                // it unchanged, so v = 5 writes 5, 10, 5, 10.
-                num = v * 2f;
+                // All four wheels get the same speed, so v = 5 writes 5, 5, 5, 5.
+                num = v;
                 *(float*)((byte*)suspAnimator + 68) = num;
                 *(float*)((byte*)suspAnimator + 72) = v;
                 *(float*)((byte*)suspAnimator + 76) = num;
