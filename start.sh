@@ -4,7 +4,7 @@
 # display is set.
 # File arguments must be absolute paths, e.g. ./start.sh -p=Car -f=/home/me/car/car.kscp
 here="$(cd "$(dirname "$0")" && pwd)"
-cd "$here/001_brineRex/bin/Debug/net48"
+cd "$here/brineRex/bin/Debug/net48"
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1600x1000x24" sh -c 'openbox >/dev/null 2>&1 & exec bash "$@"' sh "$here/stubs/shell/cmd.sh" "$PWD/brineRex.exe" "$@"
