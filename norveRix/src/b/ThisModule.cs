@@ -10,6 +10,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace b
 {
@@ -1371,7 +1372,7 @@ namespace b
 			{
 				return 0f;
 			}
-			return (float)Math.Sqrt((double)lengthSquared);
+			return (float)Math.Sqrt(lengthSquared);
 		}
 
 		internal unsafe static vec3f* Subtract(vec3f* c, vec3f* v1, vec3f* v2)
@@ -1421,8 +1422,8 @@ namespace b
 		/// </summary>
 		internal unsafe static mat44f* SetRotation(mat44f* c, vec3f* axis, float angle)
 		{
-			float cosine = (float)Math.Cos((double)angle);
-			float sine = (float)Math.Sin((double)angle);
+			float cosine = (float)Math.Cos(angle);
+			float sine = (float)Math.Sin(angle);
 			float oneMinusCos = 1f - cosine;
 			// The matrix is zeroed first, so the translation slots stay 0 and only the 3x3 part
 			// and the 1 in the last slot are written.
@@ -1624,7 +1625,7 @@ namespace b
 				while (*(short*)end != 0);
 				length = (uint)(int)(((nint)end - (nint)_Ptr) >> 1);
 			}
-			return (int)ThisModule.att(c, 0U, (uint)(*(int*)((int)c + 16)), _Ptr, length);
+			return ThisModule.att(c, 0U, (uint)(*(int*)((int)c + 16)), _Ptr, length);
 		}
 
 		/// <summary>
@@ -1673,7 +1674,7 @@ namespace b
 			float x = *(float*)c;
 			float z = *(float*)((int)c + 8);
 			float lengthSquared = x * x + y * y + z * z;
-			float length = (float)Math.Sqrt((double)lengthSquared);
+			float length = (float)Math.Sqrt(lengthSquared);
 			if (length != 0f)
 			{
 				float inverse = 1f / length;
@@ -1759,10 +1760,10 @@ namespace b
 		/// </summary>
 		internal unsafe static vec3f* ksGetSphericalCoordinates(vec3f* c, float radius, float radTheta, float radPhi)
 		{
-			float sinTheta = (float)Math.Sin((double)radTheta);
-			float cosTheta = (float)Math.Cos((double)radTheta);
-			float sinPhi = (float)Math.Sin((double)radPhi);
-			float cosPhi = (float)Math.Cos((double)radPhi);
+			float sinTheta = (float)Math.Sin(radTheta);
+			float cosTheta = (float)Math.Cos(radTheta);
+			float sinPhi = (float)Math.Sin(radPhi);
+			float cosPhi = (float)Math.Cos(radPhi);
 			float scaled = sinTheta * radius;
 			*(float*)c = scaled * cosPhi;
 			*(float*)((int)c + 4) = cosTheta * radius;
@@ -2524,11 +2525,10 @@ namespace b
 			{
 				if (*(int*)((int)c + 20) != (int)_Newcap)
 				{
-					uint savedSize = size;
 					if (ThisModule.ary(c, _Newcap, true))
 					{
 						char* buffer;
-						*(int*)((int)c + 16) = (int)savedSize;
+						*(int*)((int)c + 16) = (int)size;
 						if (8U <= (uint)(*(int*)((int)c + 20)))
 						{
 							buffer = (char*)(*(int*)c);
@@ -2537,7 +2537,7 @@ namespace b
 						{
 							buffer = (char*)c;
 						}
-						*(short*)((int)(savedSize * 2U) + (nint)buffer) = 0;
+						*(short*)((int)(size * 2U) + (nint)buffer) = 0;
 					}
 				}
 			}
@@ -2555,7 +2555,7 @@ namespace b
 			{
 				text = (char*)_Right;
 			}
-			return (int)ThisModule.att(c, 0U, (uint)(*(int*)((int)c + 16)), text, length);
+			return ThisModule.att(c, 0U, (uint)(*(int*)((int)c + 16)), text, length);
 		}
 
 		internal unsafe static void ConstructStringAt(std.fv* c, std.av* _Ptr, std.av* _Val)
@@ -2730,7 +2730,7 @@ namespace b
 
 		/// <summary>
 		/// Nudges the point on numpad keys while they are held, at 0.1 units per second, or 1 while
-		/// Ctrl (key code 17) is down. Numpad 8 and 2 move it along z, 4 and 6 along x, 9 and 3
+		/// Ctrl is down. Numpad 8 and 2 move it along z, 4 and 6 along x, 9 and 3
 		/// along y.
 		/// </summary>
 		internal unsafe static void ApplyUserInput(SplineEditor* c, vec3f* point, float dt)
@@ -2738,31 +2738,31 @@ namespace b
 			float step = 0.1f;
 			// Any nonzero key state counts as held, so this checks the current state, not just a
 			// recent press.
-			if (ThisModule.GetAsyncKeyState(17) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.ControlKey) != 0)
 			{
 				step = 1f;
 			}
-			if (ThisModule.GetAsyncKeyState(104) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad8) != 0)
 			{
 				*(float*)((int)point + 8) = *(float*)((int)point + 8) - step * dt;
 			}
-			if (ThisModule.GetAsyncKeyState(98) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad2) != 0)
 			{
 				*(float*)((int)point + 8) = step * dt + *(float*)((int)point + 8);
 			}
-			if (ThisModule.GetAsyncKeyState(100) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad4) != 0)
 			{
 				*(float*)point = *(float*)point - step * dt;
 			}
-			if (ThisModule.GetAsyncKeyState(102) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad6) != 0)
 			{
 				*(float*)point = step * dt + *(float*)point;
 			}
-			if (ThisModule.GetAsyncKeyState(105) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad9) != 0)
 			{
 				*(float*)((int)point + 4) = step * dt + *(float*)((int)point + 4);
 			}
-			if (ThisModule.GetAsyncKeyState(99) != 0)
+			if (ThisModule.GetAsyncKeyState((int)Keys.NumPad3) != 0)
 			{
 				*(float*)((int)point + 4) = *(float*)((int)point + 4) - step * dt;
 			}
@@ -3026,8 +3026,7 @@ namespace b
 		[SecuritySafeCritical]
 		internal unsafe static Guid ToGuid(_GUID* guid)
 		{
-			Guid result = new Guid((uint)(*(int*)guid), *(ushort*)((int)guid + 4), *(ushort*)((int)guid + 6), *(byte*)((int)guid + 8), *(byte*)((int)guid + 9), *(byte*)((int)guid + 10), *(byte*)((int)guid + 11), *(byte*)((int)guid + 12), *(byte*)((int)guid + 13), *(byte*)((int)guid + 14), *(byte*)((int)guid + 15));
-			return result;
+			return new Guid((uint)(*(int*)guid), *(ushort*)((int)guid + 4), *(ushort*)((int)guid + 6), *(byte*)((int)guid + 8), *(byte*)((int)guid + 9), *(byte*)((int)guid + 10), *(byte*)((int)guid + 11), *(byte*)((int)guid + 12), *(byte*)((int)guid + 13), *(byte*)((int)guid + 14), *(byte*)((int)guid + 15));
 		}
 
 		[SecuritySafeCritical]
@@ -3290,7 +3289,7 @@ namespace b
 			if (ThisModule.lockHandle != null)
 			{
 				IntPtr handlePointer = new IntPtr(ThisModule.lockHandle);
-				return (ValueType)GCHandle.FromIntPtr(handlePointer);
+				return GCHandle.FromIntPtr(handlePointer);
 			}
 			return null;
 		}
@@ -3403,13 +3402,12 @@ namespace b
 		[SecurityCritical]
 		internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
 		{
-			bool expected = true;
 			delegate*<void> registered = null;
 			if (func == null)
 			{
 				return -1;
 			}
-			if (ThisModule.TryEnterLock() == expected)
+			if (ThisModule.TryEnterLock())
 			{
 				try
 				{
@@ -3496,9 +3494,8 @@ namespace b
 		[DebuggerStepThrough]
 		internal unsafe static int _initatexit_m()
 		{
-			bool expected = true;
 			int result = 0;
-			if (ThisModule.InitLock() == expected)
+			if (ThisModule.InitLock())
 			{
 				// Starts with 128 bytes, which is 32 entries of 4 bytes each; this matches the
 				// size of 32. Begin and end start equal, so the list starts empty.
@@ -3515,8 +3512,7 @@ namespace b
 		[DebuggerStepThrough]
 		internal unsafe static int _initatexit_app_domain()
 		{
-			bool expected = true;
-			if (ThisModule.InitLock() == expected)
+			if (ThisModule.InitLock())
 			{
 				IntPtr block = Marshal.AllocHGlobal(128);
 				ThisModule.__onexitbegin_app_domain = (delegate*<void>*)ThisModule.EncodePointer(block.ToPointer());

@@ -85,7 +85,6 @@ namespace norveRix
         public void setGridVisibility([MarshalAs(UnmanagedType.U1)] bool value)
         {
             NativeModule.isGridVisible = value;
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -97,7 +96,6 @@ namespace norveRix
         public void setCrossVisibility([MarshalAs(UnmanagedType.U1)] bool value)
         {
             NativeModule.isCrossVisible = value;
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -109,7 +107,6 @@ namespace norveRix
         public unsafe void setMoveSpeedSteps(float @base, float shift, float ctrl)
         {
             NativeModule.setCameraMoveSpeedSteps(mouseControl, @base, shift, ctrl);
-            return;
         }
 
         public unsafe void setMoveSpeedSteps(float shift, float ctrl)
@@ -117,7 +114,6 @@ namespace norveRix
             // This overload passes the stored base step through unchanged and only replaces the
             // shift and ctrl factors.
             NativeModule.setCameraMoveSpeedSteps(mouseControl, *(float*)((byte*)mouseControl + 4), shift, ctrl);
-            return;
         }
 
         public void changeWaterTempAnalogic(string name, float zero, float min_value, float step, float temp)
@@ -125,25 +121,21 @@ namespace norveRix
             // The water, oil, speed and RPM variants all forward the same arguments to the same
             // gauge routine, so only the name tells the gauges apart.
             changeTempAnalogic(name, zero, min_value, step, temp);
-            return;
         }
 
         public void changeOilTempAnalogic(string name, float zero, float min_value, float step, float temp)
         {
             changeTempAnalogic(name, zero, min_value, step, temp);
-            return;
         }
 
         public void changeSpeedAnalogic(string name, float zero, float min_value, float step, float temp)
         {
             changeTempAnalogic(name, zero, min_value, step, temp);
-            return;
         }
 
         public void changeRPMAnalogic(string name, float zero, float min_value, float step, float temp)
         {
             changeTempAnalogic(name, zero, min_value, step, temp);
-            return;
         }
 
         public float evalProjSpeed(float radius, float latg, float camberRAD)
@@ -163,7 +155,6 @@ namespace norveRix
         public void addDLCKey(uint key)
         {
             NativeModule.registerDLCKey(key);
-            return;
         }
 
         public unsafe norveRix.MaterialList getMaterialList()
@@ -173,7 +164,6 @@ namespace norveRix
 
         public void onResize(int width, int height)
         {
-            return;
         }
 
         public unsafe void moveCurrentAIPoint(int step)
@@ -191,7 +181,6 @@ namespace norveRix
                     NativeModule.selectNextAIPoint(splineEditor);
                 }
             }
-            return;
         }
 
         public List<float> getAIRadiusProfile(int range)
@@ -203,7 +192,6 @@ namespace norveRix
         public unsafe void calculateAIRadius(int range)
         {
             NativeModule.calculateSplineRadius(*(int*)((byte*)splineEditor + 4), range);
-            return;
         }
 
         public unsafe void setMeshPropertyByMaterial(norveRix.kMaterial material, norveRix.kMeshProperty prop, float value)
@@ -216,7 +204,6 @@ namespace norveRix
             // A null material is passed on as 0, and the property is still applied to the scene
             // graph.
             NativeModule.setMeshPropertyForMaterial(0, *(int*)sceneGraph, prop, value);
-            return;
         }
 
         public unsafe void invertCamberOnSplineSelectedIndices()
@@ -225,7 +212,6 @@ namespace norveRix
             {
                 NativeModule.invertCamberOnSelectedIndices(splineEditor);
             }
-            return;
         }
 
         public unsafe norveRix.kCamera getCamera()
@@ -241,7 +227,6 @@ namespace norveRix
         public unsafe void setShadowMapBias(float b0, float b1, float b2)
         {
             NativeModule.setShadowBias(graphics, b0, b1, b2);
-            return;
         }
 
         public unsafe void onMouseWheel(int delta)
@@ -250,7 +235,7 @@ namespace norveRix
             // degree; the result is truncated to an integer, so deltas under 120 in magnitude
             // change nothing.
             float* fov = (float*)((byte*)camera1 + 4);
-            *fov = *fov - (int)(double)(delta * 0.008333334f);
+            *fov = *fov - (int)(delta * 0.008333334f);
             // Field of view is kept within 1 to 120 after every wheel step, whatever the delta's
             // size or sign.
             if(*fov > 120f)
@@ -261,7 +246,6 @@ namespace norveRix
             {
                 *fov = 1f;
             }
-            return;
         }
 
         public unsafe void setCameraFromHere(norveRix.kACCamera camera)
@@ -272,7 +256,6 @@ namespace norveRix
                 // inner camera.
                 setCameraFromHere(camera.camera);
             }
-            return;
         }
 
         /// <summary>
@@ -283,7 +266,6 @@ namespace norveRix
         {
             *(float*)((byte*)splineEditor + 12) = inpoint;
             *(float*)((byte*)splineEditor + 16) = outpoint;
-            return;
         }
 
         public unsafe float getCurrentSplinePos()
@@ -294,19 +276,16 @@ namespace norveRix
         public unsafe void setCurrentSplinePos(float v)
         {
             NativeModule.setSplineEditorPosition(splineEditor, v);
-            return;
         }
 
         public void setAnimationSpeed(float v)
         {
             animationSpeed = v;
-            return;
         }
 
         public unsafe void setRenderAxisMode(int mode)
         {
             *(int*)((byte*)camera1 + 108) = mode;
-            return;
         }
 
         public unsafe void setSuspensionAnimationPosition(float lf, float rf, float lr, float rr, float steerDEG)
@@ -319,22 +298,18 @@ namespace norveRix
                 *(float*)((byte*)suspAnimator + 92) = rr;
                 *(float*)((byte*)suspAnimator + 96) = steerDEG * 0.017453f;
             }
-            return;
         }
 
         public unsafe void setWheelSpeed(float v)
         {
-            float num;
             if(suspAnimator != null)
             {
                 *(float*)((byte*)suspAnimator + 64) = v;
                 // All four wheels get the same speed, so v = 5 writes 5, 5, 5, 5.
-                num = v;
-                *(float*)((byte*)suspAnimator + 68) = num;
+                *(float*)((byte*)suspAnimator + 68) = v;
                 *(float*)((byte*)suspAnimator + 72) = v;
-                *(float*)((byte*)suspAnimator + 76) = num;
+                *(float*)((byte*)suspAnimator + 76) = v;
             }
-            return;
         }
 
         public unsafe void playCameraSpline(float speedMultiplier, float lookahead)
@@ -347,7 +322,6 @@ namespace norveRix
                 cameraSplineLookahead = lookahead;
                 controlMode = norveRix.eCameraControlMode.eSpline;
             }
-            return;
         }
 
         public void stopCameraSpline()
@@ -355,66 +329,55 @@ namespace norveRix
             // Stopping differs from pausing only in that the spline position is also reset to 0.
             controlMode = norveRix.eCameraControlMode.eFree;
             setCurrentCameraSplinePosition(0f);
-            return;
         }
 
         public void pauseCameraSpline()
         {
             // The spline position is kept, so a later play resumes from where playback left off.
             controlMode = norveRix.eCameraControlMode.eFree;
-            return;
         }
 
         public void setCameraSplineSpeedMult(float aSpeed)
         {
             cameraSplineSpeedMult = aSpeed;
-            return;
         }
 
         public void setCameraSplineLookahead(float aLookahead)
         {
             cameraSplineLookahead = aLookahead;
-            return;
         }
 
         public void setCameraSpeedMult(float aSpeed)
         {
             cameraSpeedMult = aSpeed;
-            return;
         }
 
-        public void setCameraPrecision(float aSpeed)
+        public void setCameraPrecision(float aPrecision)
         {
-            cameraPrecision = aSpeed;
-            return;
+            cameraPrecision = aPrecision;
         }
 
         public unsafe void clearCubeMapRenderer()
         {
             // This only clears the reference; the node itself is left alone.
             cubeMapParent = null;
-            return;
         }
 
         public unsafe void showSideSpline(int side, [MarshalAs(UnmanagedType.U1)] bool value)
         {
-            norveRix.SplineEditor* editor;
-
             if(splineEditor != null)
             {
-                editor = splineEditor;
                 // Side 0 selects the flag at offset 88; every other value, negative included,
                 // selects offset 89.
                 if(side != 0)
                 {
-                    *(bool*)((byte*)editor + 89) = value;
+                    *(bool*)((byte*)splineEditor + 89) = value;
                 }
                 else
                 {
-                    *(bool*)((byte*)editor + 88) = value;
+                    *(bool*)((byte*)splineEditor + 88) = value;
                 }
             }
-            return;
         }
 
         public unsafe void showCamberOnSpline([MarshalAs(UnmanagedType.U1)] bool value)
@@ -425,7 +388,6 @@ namespace norveRix
             {
                 *(bool*)((byte*)splineEditor + 90) = value;
             }
-            return;
         }
 
         public unsafe void allowSplineEdit([MarshalAs(UnmanagedType.U1)] bool value)
@@ -434,7 +396,6 @@ namespace norveRix
             {
                 *(bool*)((byte*)splineEditor + 91) = value;
             }
-            return;
         }
 
         public unsafe void refreshSplines()
@@ -443,7 +404,6 @@ namespace norveRix
             {
                 NativeModule.refreshSplineEditor(splineEditor);
             }
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -468,14 +428,11 @@ namespace norveRix
 
         public unsafe void resampleSpline(float decimeters)
         {
-            float num;
             if(splineEditor != null && aiSpline != null)
             {
                 // The editor takes meters, so 25 decimeters becomes a 2.5 resample distance.
-                num = decimeters * 0.1f;
-                NativeModule.resample(splineEditor, num);
+                NativeModule.resample(splineEditor, decimeters * 0.1f);
             }
-            return;
         }
 
         public unsafe int getSplinePointsCount()
@@ -495,7 +452,6 @@ namespace norveRix
             {
                 *(bool*)((byte*)splineEditor + 92) = value;
             }
-            return;
         }
 
         public unsafe void startEditingSpline()
@@ -504,7 +460,6 @@ namespace norveRix
             {
                 NativeModule.startEditing(splineEditor);
             }
-            return;
         }
 
         public unsafe void finishEditingSpline()
@@ -513,7 +468,6 @@ namespace norveRix
             {
                 NativeModule.finishEditing(splineEditor);
             }
-            return;
         }
 
         public unsafe void cancelEditingSpline()
@@ -522,7 +476,6 @@ namespace norveRix
             {
                 NativeModule.cancelEditing(splineEditor);
             }
-            return;
         }
 
         public unsafe void setSplineCurrentIndicesToDefault()
@@ -531,12 +484,10 @@ namespace norveRix
             {
                 NativeModule.setCurrentIndicesToDefault(splineEditor);
             }
-            return;
         }
 
         internal void renderSpline()
         {
-            return;
         }
 
         static ksGraphics()

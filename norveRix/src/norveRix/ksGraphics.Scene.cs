@@ -39,12 +39,10 @@ namespace norveRix
                 float position = currentCameraSplinePosition + (length > 0f ? dt * cameraSplineSpeedMult / length : 0f);
                 setCurrentCameraSplinePosition(position - (float)Math.Floor(position));
             }
-            return;
         }
 
         public void render()
         {
-            return;
         }
 
         /// <summary>
@@ -58,13 +56,11 @@ namespace norveRix
         public unsafe void loadKN5(string filename)
         {
             NativeModule.loadKN5(sceneGraph, filename);
-            return;
         }
 
         public unsafe void saveKN5(string file, [MarshalAs(UnmanagedType.U1)] bool isTrack, int format, [MarshalAs(UnmanagedType.U1)] bool saveTextures, [MarshalAs(UnmanagedType.U1)] bool experimental, uint key)
         {
             NativeModule.saveKN5(sceneGraph, file, saveTextures);
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -76,7 +72,6 @@ namespace norveRix
         public unsafe void savePersistence(int modelIndex, uint dlcKey)
         {
             NativeModule.savePersistence(sceneGraph, modelIndex, dlcKey);
-            return;
         }
 
         public unsafe string getModelFilename(int modelIndex)
@@ -111,7 +106,6 @@ namespace norveRix
         public unsafe void setSelectedMesh(norveRix.kMesh mesh)
         {
             *(int*)((byte*)sceneGraph + 8) = mesh != null ? mesh.node : 0;
-            return;
         }
 
         public unsafe Vector3 getCameraPosition()
@@ -135,37 +129,31 @@ namespace norveRix
             c[4] = x - c[7] * distance;
             c[5] = y - c[8] * distance;
             c[6] = z - c[9] * distance;
-            return;
         }
 
         public unsafe void lookAt(float x, float y, float z)
         {
             NativeModule.cameraLookAt(camera1, x, y, z);
-            return;
         }
 
         public void collapseNode(norveRix.kNode node)
         {
             NativeModule.collapseNode(NativeModule.getNode(node.node));
-            return;
         }
 
         public unsafe void reorderNodes()
         {
             NativeModule.reorderNodes(NativeModule.getRoot(sceneGraph));
-            return;
         }
 
         internal unsafe void changeTempAnalogic(string name, float zero, float min_value, float step, float temp)
         {
             NativeModule.setGaugeAngle(sceneGraph, name, zero + (temp - min_value) * step);
-            return;
         }
 
         public unsafe void loadFBXAnimation(string file)
         {
             NativeModule.loadAnimation(sceneGraph, file);
-            return;
         }
 
         public unsafe void loadCarAnimations(string folder)
@@ -175,19 +163,16 @@ namespace norveRix
                 NativeModule.loadAnimation(sceneGraph, file);
             }
             suspAnimator = NativeModule.createSuspensionAnimator();
-            return;
         }
 
         public unsafe void saveDriverBasePos(string file)
         {
             NativeModule.saveHierarchy(sceneGraph, file);
-            return;
         }
 
         public unsafe void loadDriverBasePos(string file)
         {
             NativeModule.loadHierarchy(sceneGraph, file);
-            return;
         }
 
         /// <summary>
@@ -201,7 +186,6 @@ namespace norveRix
                 cubeMapParent = (norveRix.Node*)NativeModule.allocBlock(16);
                 *(int*)cubeMapParent = n.handle;
             }
-            return;
         }
 
         public unsafe void setSunDirection(float zenith, float azimuth)
@@ -209,37 +193,31 @@ namespace norveRix
             b.Engine.EngineLights lights = NativeModule.getLights(graphics);
             lights.angle = zenith;
             lights.heading = azimuth;
-            return;
         }
 
         public unsafe void setPPfilter(string name)
         {
             NativeModule.getLights(graphics).ppFilter = name;
-            return;
         }
 
         public unsafe void loadLightingSettings(string file)
         {
             NativeModule.loadLighting(NativeModule.getLights(graphics), file);
-            return;
         }
 
         public unsafe void loadFogSettings(string file)
         {
             NativeModule.loadFog(NativeModule.getLights(graphics), file);
-            return;
         }
 
         public unsafe void saveTexture(string name, string folder)
         {
             NativeModule.saveTexture(sceneGraph, name, folder);
-            return;
         }
 
         public unsafe void reloadTexture(string path)
         {
             NativeModule.reloadTexture(sceneGraph, path);
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -257,7 +235,6 @@ namespace norveRix
         public unsafe void loadAISpline(string file)
         {
             aiSpline = NativeModule.loadAISpline(splineEditor, file);
-            return;
         }
 
         public unsafe void saveAISpline(string file)
@@ -266,7 +243,6 @@ namespace norveRix
             {
                 NativeModule.saveAISpline(splineEditor, file);
             }
-            return;
         }
 
         public unsafe norveRix.ksWaypoinInfo getCurrentWaypointInfo()
@@ -295,7 +271,6 @@ namespace norveRix
                     p.right = (mode == 0 ? current.sideRight : p.right) + add.sideRight;
                 }
             }
-            return;
         }
 
         public unsafe List<norveRix.kACCamera> getTrackCameraList()
@@ -311,13 +286,11 @@ namespace norveRix
         public unsafe void addCameraHere()
         {
             NativeModule.addTrackCamera(cameraManager, camera1);
-            return;
         }
 
         internal unsafe void setCameraFromHere(int camera)
         {
             NativeModule.setTrackCameraFrom(camera, camera1);
-            return;
         }
 
         public unsafe void moveToTrackCamera(norveRix.kACCamera camera)
@@ -327,19 +300,16 @@ namespace norveRix
                 NativeModule.moveCameraTo(camera1, camera.camera);
                 setCameraInOutPoints(camera.InPoint, camera.OutPoint);
             }
-            return;
         }
 
         public unsafe void loadTrackCameras(string file)
         {
             NativeModule.loadTrackCameras(cameraManager, file);
-            return;
         }
 
         public unsafe void saveTrackCameras(string file)
         {
             NativeModule.saveTrackCameras(cameraManager, file);
-            return;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -366,7 +336,6 @@ namespace norveRix
             {
                 NativeModule.placeCameraOnSpline(camera1, cameraSpline, position, cameraSplineLookahead);
             }
-            return;
         }
     } // end of class: ksGraphics
 } // end of namespace: norveRix
