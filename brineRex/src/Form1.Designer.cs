@@ -47,7 +47,6 @@ namespace brineRex
 		
 		private void copyMaterialToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			norveRix.kMaterial mat = this.trMaterials.SelectedNode?.Tag as norveRix.kMaterial;
 			this.clipMatVars = new List<KeyValuePair<string, string>>();
 			foreach (Control c in this.panVars.Controls) {
 				if (c is ksMaterialVar) {
@@ -64,7 +63,6 @@ namespace brineRex
 			if (MessageBox.Show(this, "Do you really want to paste the material values","Warning",MessageBoxButtons.YesNo,MessageBoxIcon.Hand) == System.Windows.Forms.DialogResult.No) {
 				return;
 			}
-			norveRix.kMaterial mat = this.trMaterials.SelectedNode?.Tag as norveRix.kMaterial;
 			foreach (KeyValuePair<string,string> kvp in clipMatVars) {
 				foreach (Control c in this.panVars.Controls) {
                                     if (c is ksMaterialVar) {
@@ -1211,13 +1209,13 @@ namespace brineRex
             this.label2.Text = "Shadow bias";
             this.txtShadowBias0.Bounds = new System.Drawing.Rectangle(3, 96, 70, 20);
             this.txtShadowBias0.Name = "txtShadowBias0";
-            this.txtShadowBias0.TextChanged += this.textBox2_TextChanged;
+            this.txtShadowBias0.TextChanged += this.txtShadowBias_TextChanged;
             this.txtShadowBias1.Bounds = new System.Drawing.Rectangle(79, 96, 70, 20);
             this.txtShadowBias1.Name = "txtShadowBias1";
-            this.txtShadowBias1.TextChanged += this.textBox2_TextChanged;
+            this.txtShadowBias1.TextChanged += this.txtShadowBias_TextChanged;
             this.txtShadowBias2.Bounds = new System.Drawing.Rectangle(155, 96, 70, 20);
             this.txtShadowBias2.Name = "txtShadowBias2";
-            this.txtShadowBias2.TextChanged += this.textBox2_TextChanged;
+            this.txtShadowBias2.TextChanged += this.txtShadowBias_TextChanged;
             this.butSaveColors.Bounds = new System.Drawing.Rectangle(3, 126, 120, 23);
             this.butSaveColors.Name = "butSaveColors";
             this.butSaveColors.Text = "Save colors";
@@ -1376,7 +1374,7 @@ namespace brineRex
             this.butFilter.Bounds = new System.Drawing.Rectangle(116, 3, 105, 23);
             this.butFilter.Name = "butFilter";
             this.butFilter.Text = "Filter";
-            this.butFilter.Click += this.button3_Click;
+            this.butFilter.Click += this.butFilter_Click;
             this.txtSetLodIN.Bounds = new System.Drawing.Rectangle(3, 34, 53, 20);
             this.txtSetLodIN.Name = "txtSetLodIN";
             this.txtSetLodOUT.Bounds = new System.Drawing.Rectangle(60, 34, 53, 20);
@@ -1410,7 +1408,7 @@ namespace brineRex
             this.button3.Bounds = new System.Drawing.Rectangle(156, 3, 150, 23);
             this.button3.Name = "button3";
             this.button3.Text = "Cast shadow ON";
-            this.button3.Click += this.button3_Click_1;
+            this.button3.Click += this.button3_Click;
             this.butTransparentOff.Bounds = new System.Drawing.Rectangle(3, 32, 150, 23);
             this.butTransparentOff.Name = "butTransparentOff";
             this.butTransparentOff.Text = "Transparent OFF";
@@ -1570,7 +1568,7 @@ namespace brineRex
             this.cbShowInterpolation.Location = new System.Drawing.Point(3, 51);
             this.cbShowInterpolation.Name = "cbShowInterpolation";
             this.cbShowInterpolation.Text = "Show interpolation";
-            this.cbShowInterpolation.MouseDown += this.checkBox1_MouseDown;
+            this.cbShowInterpolation.MouseDown += this.cbShowInterpolation_MouseDown;
             this.butRefreshSplines.Bounds = new System.Drawing.Rectangle(3, 76, 120, 23);
             this.butRefreshSplines.Name = "butRefreshSplines";
             this.butRefreshSplines.Text = "Refresh splines";
@@ -1641,7 +1639,7 @@ namespace brineRex
             this.trWheelSpeed.Maximum = 100;
             this.trWheelSpeed.Name = "trWheelSpeed";
             this.trWheelSpeed.TickFrequency = 10;
-            this.trWheelSpeed.ValueChanged += this.trackBar1_ValueChanged_1;
+            this.trWheelSpeed.ValueChanged += this.trWheelSpeed_ValueChanged;
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(3, 92);
             this.label5.Name = "label5";
@@ -1651,7 +1649,7 @@ namespace brineRex
             this.trSteer.Minimum = -45;
             this.trSteer.Name = "trSteer";
             this.trSteer.TickFrequency = 5;
-            this.trSteer.ValueChanged += this.trackBar1_ValueChanged;
+            this.trSteer.ValueChanged += this.carAnimationSliders_ValueChanged;
             this.trSteer.ValueChanged += this.trSteer_ValueChanged;
             this.panel14.Controls.Add(this.groupBox1);
             this.panel14.Dock = DockStyle.Fill;
@@ -1666,19 +1664,19 @@ namespace brineRex
             this.trSusLF.Bounds = new System.Drawing.Rectangle(6, 19, 200, 45);
             this.trSusLF.Minimum = -10;
             this.trSusLF.Name = "trSusLF";
-            this.trSusLF.ValueChanged += this.trackBar1_ValueChanged;
+            this.trSusLF.ValueChanged += this.carAnimationSliders_ValueChanged;
             this.trSusRF.Bounds = new System.Drawing.Rectangle(220, 19, 200, 45);
             this.trSusRF.Minimum = -10;
             this.trSusRF.Name = "trSusRF";
-            this.trSusRF.ValueChanged += this.trackBar1_ValueChanged;
+            this.trSusRF.ValueChanged += this.carAnimationSliders_ValueChanged;
             this.trSusLR.Bounds = new System.Drawing.Rectangle(6, 70, 200, 45);
             this.trSusLR.Minimum = -10;
             this.trSusLR.Name = "trSusLR";
-            this.trSusLR.ValueChanged += this.trackBar1_ValueChanged;
+            this.trSusLR.ValueChanged += this.carAnimationSliders_ValueChanged;
             this.trSusRR.Bounds = new System.Drawing.Rectangle(220, 70, 200, 45);
             this.trSusRR.Minimum = -10;
             this.trSusRR.Name = "trSusRR";
-            this.trSusRR.ValueChanged += this.trackBar1_ValueChanged;
+            this.trSusRR.ValueChanged += this.carAnimationSliders_ValueChanged;
             // tpB_CameraSpline
             this.tpB_CameraSpline.Controls.Add(this.layB_CameraSpline);
             this.tpB_CameraSpline.Name = "tpB_CameraSpline";
@@ -1864,7 +1862,7 @@ namespace brineRex
             "Brakes"});
             this.cbDataScript.Bounds = new System.Drawing.Rectangle(3, 3, 240, 21);
             this.cbDataScript.Name = "cbDataScript";
-            this.cbDataScript.SelectedIndexChanged += this.cbDashboard_SelectedIndexChanged;
+            this.cbDataScript.SelectedIndexChanged += this.cbDataScript_SelectedIndexChanged;
             this.btnDashboardCopyToClipboard.Bounds = new System.Drawing.Rectangle(3, 30, 150, 23);
             this.btnDashboardCopyToClipboard.Name = "btnDashboardCopyToClipboard";
             this.btnDashboardCopyToClipboard.Text = "Copy to clipboard";

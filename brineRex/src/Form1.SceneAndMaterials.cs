@@ -16,14 +16,14 @@ namespace brineRex
 		private void treeView1_DrawNode(object sender, DrawTreeNodeEventArgs e)
 		{
 
-			Color ForeColor = Color.Black;
+			Color textColor = Color.Black;
 			bool isModel = false;
 			// The first child of the root node is the model entry: it is drawn on a light green
 			// background and never gets the selection colour.
 			if (treeView1.Nodes.Count > 0 && e.Node == treeView1.Nodes[0].FirstNode)
 			{
-				ForeColor = Color.Black;
-				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, e.Bounds, ForeColor, Color.LightGreen, TextFormatFlags.VerticalCenter);
+				textColor = Color.Black;
+				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, e.Bounds, textColor, Color.LightGreen, TextFormatFlags.VerticalCenter);
 				isModel = true;
 			}
 
@@ -35,10 +35,10 @@ namespace brineRex
 				// no background.
 				if ((e.State & TreeNodeStates.Selected) != 0)
 				{
-					ForeColor = Color.Magenta;
+					textColor = Color.Magenta;
 				}
 
-				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, e.Bounds, ForeColor, Color.Empty, TextFormatFlags.VerticalCenter);
+				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont, e.Bounds, textColor, Color.Empty, TextFormatFlags.VerticalCenter);
 			}
 		}
 
@@ -61,11 +61,11 @@ namespace brineRex
 			// Picks the layout menu item whose name ends with the digit of the saved layout. If
 			// none matches, the last menu item scanned is used. If there are no menu items at all,
 			// item stays null.
-			foreach (ToolStripItem xx in layoutsToolStripMenuItem.DropDownItems)
+			foreach (ToolStripItem dropDownItem in layoutsToolStripMenuItem.DropDownItems)
 			{
-				if (xx is ToolStripMenuItem)
+				if (dropDownItem is ToolStripMenuItem)
 				{
-					item = (ToolStripMenuItem)xx;
+					item = (ToolStripMenuItem)dropDownItem;
 					// Only the last character of the name is compared, so this works only for
 					// layouts 0 to 9.
 					if (item.Name.Substring(item.Name.Length - 1) ==
@@ -179,7 +179,7 @@ namespace brineRex
 
 		public void refreshViewPort()
 		{
-			float ratio = (float)layPnlViewPort.Width / (float)layPnlViewPort.Height;
+			float ratio = (float)layPnlViewPort.Width / layPnlViewPort.Height;
 			// The viewport is letterboxed inside the panel at vpRatio. Example: vpRatio 1.5 and a
 			// 1000x500 panel (ratio 2.0) gives height 500 and width 750.
 			if (ratio >= vpRatio)
@@ -240,22 +240,22 @@ namespace brineRex
 		{
 			// Scales 0–255 byte channels to 0–1 floats; for example R=255 gives 1.0 and R=128
 			// gives about 0.502.
-			return new Vector3((float)c.R / 255.0f, (float)c.G / 255.0f, (float)c.B / 255.0f);
+			return new Vector3(c.R / 255.0f, c.G / 255.0f, c.B / 255.0f);
 		}
 
 		private Vector4 colorToVector4(Color c, float mult)
 		{
-			return new Vector4((float)c.R / 255.0f, (float)c.G / 255.0f, (float)c.B / 255.0f, mult);
+			return new Vector4(c.R / 255.0f, c.G / 255.0f, c.B / 255.0f, mult);
 		}
 
 		public void applyIllumination()
 		{
-			float cn = editor.ksGraphics.getLightSettings().CloudOffset;
+			float cloudOffset = editor.ksGraphics.getLightSettings().CloudOffset;
 			// Nudging CloudOffset by 0.02 on every call forces the light settings to count as
 			// changed, so shaders reload even when only the colour changed. The offset keeps
 			// growing with each call.
-			editor.ksGraphics.getLightSettings().CloudOffset = cn + 0.02f; //force reloadShaders (only texture 2 are, btw)
-			editor.ksGraphics.getLightSettings().Angle = (float)trSunHeight.Value;
+			editor.ksGraphics.getLightSettings().CloudOffset = cloudOffset + 0.02f; //force reloadShaders (only texture 2 are, btw)
+			editor.ksGraphics.getLightSettings().Angle = trSunHeight.Value;
 		}
 
 		private void panScene_Resize(object sender, EventArgs e)
@@ -282,12 +282,12 @@ namespace brineRex
 				selectNode(mesh);
 			}
 
-			// s is the index of the top-level model that holds the selection, or -1 when the root
-			// itself is selected.
-			int s = getModelFirstNode(ref treeView1, treeView1.SelectedNode);
-			if (s != -1)
+			// modelIndex is the index of the top-level model that holds the selection, or -1 when the
+			// root itself is selected.
+			int modelIndex = getModelIndex(ref treeView1, treeView1.SelectedNode);
+			if (modelIndex != -1)
 			{
-				Text = "brineRex - " + treeView1.Nodes[0].Nodes[s].Tag;
+				Text = "brineRex - " + treeView1.Nodes[0].Nodes[modelIndex].Tag;
 				if (carProjectModel != null)
 				{
 					Text += " - " + carProjectModel.Name + " Project";
@@ -301,12 +301,12 @@ namespace brineRex
 				for (int x = 0; x < treeView1.Nodes[0].Nodes.Count; x++)
 				{
 					kNode node = editor.ksGraphics.getRoot().getChildNodeAt(x);
-					node.IsActive = x == s;
+					node.IsActive = x == modelIndex;
 				}
 			}
 		}
 
-		private int getModelFirstNode(ref TreeView tv, TreeNode childNode)
+		private int getModelIndex(ref TreeView tv, TreeNode childNode)
 		{
 			TreeNode node = childNode;
 			// The selected node is the root, so it belongs to no model.
@@ -396,7 +396,7 @@ namespace brineRex
 			for (int x = 0; x < count; x++)
 			{
 				ksMaterialResourceControl res = new ksMaterialResourceControl(mat.getResource(x), openFileDialog1, this,
-					Path.GetDirectoryName(editor.ksGraphics.getModelFilename(getModelFirstNode(ref treeView1, treeView1.SelectedNode))));
+					Path.GetDirectoryName(editor.ksGraphics.getModelFilename(getModelIndex(ref treeView1, treeView1.SelectedNode))));
 				panVars.Controls.Add(res);
 				res.Left = 0;
 				res.Top = p;
@@ -411,8 +411,8 @@ namespace brineRex
 			kNode node = tn.Tag as kNode;
 			if (node is kMesh)
 			{
-				kMesh mesh1 = (node as kMesh);
-				if (mesh1.Material.Shader == "ksBrakeDisc")
+				kMesh mesh = (node as kMesh);
+				if (mesh.Material.Shader == "ksBrakeDisc")
 				{
 					matBrakesNames.Add(node.Name);
 				}
@@ -458,8 +458,8 @@ namespace brineRex
 			propertyGrid1.SelectedObject = node;
 			if (node is kMesh)
 			{
-				kMesh mesh1 = node as kMesh;
-				selectMaterial(mesh1.Material);
+				kMesh mesh = node as kMesh;
+				selectMaterial(mesh.Material);
 				// With nothing selected, the root is used as the starting point for the name
 				// comparison.
 				if (treeView1.SelectedNode == null)
@@ -467,9 +467,9 @@ namespace brineRex
 					treeView1.SelectedNode = treeView1.Nodes[0];
 				}
 
-				if (treeView1.SelectedNode.Text != mesh1.Name)
+				if (treeView1.SelectedNode.Text != mesh.Name)
 				{
-					selectNodeWithText(mesh1.Name, treeView1.Nodes[0]);
+					selectNodeWithText(mesh.Name, treeView1.Nodes[0]);
 				}
 			}
 			else if (node is kSkinnedMesh)
@@ -543,11 +543,11 @@ namespace brineRex
 			formProgress.setMinMax(0, 100);
 			// Lets the progress window paint before the blocking import starts.
 			Application.DoEvents();
-			uint num = 0;
+			uint numMaterials = 0;
 
 			//Start Importing
 			onImportProgress(0.33f, "Loading FBX (" + file + ")");
-			editor.loadFBX(file, out num);
+			editor.loadFBX(file, out numMaterials);
 			onImportProgress(0.66f, "Refresh Tree");
 			editor.refreshTree(treeView1);
 			onImportProgress(1.00f, "Material List");
@@ -659,22 +659,22 @@ namespace brineRex
 		//##################################################################################################
 		//#region Save Persistence
 
-		private string savePersistance(int node, UInt32 key)
+		private string savePersistance(int modelIndex, UInt32 key)
 		{
 			// Selects the first model before saving.
 			treeView1.SelectedNode = treeView1.Nodes[0].Nodes[0];
 			String message = String.Empty;
 			// Persistence is saved only if the backup succeeds or is not needed. A non-empty
 			// message from BackUp.save aborts the save.
-			if (!String.IsNullOrEmpty(us.BKup_Folder) && File.Exists(editor.ksGraphics.getModelFilename(node) + ".ini"))
+			if (!String.IsNullOrEmpty(us.BKup_Folder) && File.Exists(editor.ksGraphics.getModelFilename(modelIndex) + ".ini"))
 			{
-				message = BackUp.save(BackUp.SaveType.Persistance, us.BKup_Folder, editor.ksGraphics.getModelFilename(node) + ".ini",
-					Path.GetFileName(editor.ksGraphics.getModelFilename(node)) + ".ini", false);
+				message = BackUp.save(BackUp.SaveType.Persistance, us.BKup_Folder, editor.ksGraphics.getModelFilename(modelIndex) + ".ini",
+					Path.GetFileName(editor.ksGraphics.getModelFilename(modelIndex)) + ".ini", false);
 			}
 
 			if (String.IsNullOrEmpty(message))
 			{
-				editor.ksGraphics.savePersistence(node, key);
+				editor.ksGraphics.savePersistence(modelIndex, key);
 				return PERSISTENCE_SAVED;
 			}
 
@@ -778,14 +778,14 @@ namespace brineRex
 		{
 		}
 
-		private void textBox2_TextChanged(object sender, EventArgs e)
+		private void txtShadowBias_TextChanged(object sender, EventArgs e)
 		{
-			float mult0, mult1, mult2;
-			if (float.TryParse(txtShadowBias0.Text, out mult0) &&
-				float.TryParse(txtShadowBias1.Text, out mult1) &&
-				float.TryParse(txtShadowBias2.Text, out mult2))
+			float bias0, bias1, bias2;
+			if (float.TryParse(txtShadowBias0.Text, out bias0) &&
+				float.TryParse(txtShadowBias1.Text, out bias1) &&
+				float.TryParse(txtShadowBias2.Text, out bias2))
 			{
-				editor.ksGraphics.setShadowMapBias(mult0, mult1, mult2);
+				editor.ksGraphics.setShadowMapBias(bias0, bias1, bias2);
 			}
 		}
 
@@ -828,10 +828,10 @@ namespace brineRex
 		{
 			selectFirstFBX();
 			checkCarButtonsStatus();
-			uint num = 0;
+			uint key = 0;
 			// The second argument is false for car export and true for track export. The third
 			// argument, -1, is the default format; track V2 passes 2 instead.
-			editor.ksGraphics.saveKN5(file, false, -1, saveTextures, experimental, num);
+			editor.ksGraphics.saveKN5(file, false, -1, saveTextures, experimental, key);
 
 			if (showMessage)
 			{
@@ -879,8 +879,8 @@ namespace brineRex
 			dialog.DefaultExt = "kn5";
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				uint num = 0;
-				editor.ksGraphics.saveKN5(dialog.FileName, true, -1, true, false, num);
+				uint key = 0;
+				editor.ksGraphics.saveKN5(dialog.FileName, true, -1, true, false, key);
 				MessageBox.Show("KN5 " + dialog.FileName + " saved");
 			}
 
@@ -988,8 +988,8 @@ namespace brineRex
 			dialog.DefaultExt = "kn5";
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				uint num = 0;
-				editor.ksGraphics.saveKN5(dialog.FileName, true, 2, true, false, num);
+				uint key = 0;
+				editor.ksGraphics.saveKN5(dialog.FileName, true, 2, true, false, key);
 
 				MessageBox.Show("KN5 " + dialog.FileName + " saved");
 			}
@@ -1112,7 +1112,7 @@ namespace brineRex
 		private void txtAnimationSpeed_Scroll(object sender, EventArgs e)
 		{
 			// The trackbar value is in thousandths; for example, 1000 gives speed 1.0.
-			editor.ksGraphics.setAnimationSpeed((float)(txtAnimationSpeed.Value) * 0.001f);
+			editor.ksGraphics.setAnimationSpeed(txtAnimationSpeed.Value * 0.001f);
 		}
 	}
 }

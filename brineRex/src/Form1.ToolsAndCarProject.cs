@@ -18,7 +18,7 @@ namespace brineRex
 {
     public partial class Form1 : GameForm, IMaterialOptionListener
     {
-        private void button3_Click(object sender, EventArgs e)
+        private void butFilter_Click(object sender, EventArgs e)
         {
             if (txtFilter.Text != "" && treeView1.SelectedNode != null)
             {
@@ -104,7 +104,7 @@ namespace brineRex
             }
         }
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
 
             foreach (object o in lstSelectedNodes.Items)
@@ -311,11 +311,11 @@ namespace brineRex
             formsTopMost(Settings.Default.CurrentTopMostForm);
         }
 
-        private void trackBar1_ValueChanged(object sender, EventArgs e)
+        private void carAnimationSliders_ValueChanged(object sender, EventArgs e)
         {
             // Each suspension slider is mapped to 0..1 around a midpoint of 0.5: a value of -10
             // gives 0.0, 0 gives 0.5 and 10 gives 1.0. The steering slider is passed unscaled.
-            editor.ksGraphics.setSuspensionAnimationPosition(((float)trSusLF.Value / 10.0f) * 0.5f + 0.5f, ((float)trSusRF.Value / 10.0f) * 0.5f + 0.5f, ((float)trSusLR.Value / 10.0f) * 0.5f + 0.5f, ((float)trSusRR.Value / 10.0f) * 0.5f + 0.5f, trSteer.Value);
+            editor.ksGraphics.setSuspensionAnimationPosition((trSusLF.Value / 10.0f) * 0.5f + 0.5f, (trSusRF.Value / 10.0f) * 0.5f + 0.5f, (trSusLR.Value / 10.0f) * 0.5f + 0.5f, (trSusRR.Value / 10.0f) * 0.5f + 0.5f, trSteer.Value);
         }
 
         private void trSteer_ValueChanged(object sender, EventArgs e)
@@ -323,9 +323,9 @@ namespace brineRex
 
         }
 
-        private void trackBar1_ValueChanged_1(object sender, EventArgs e)
+        private void trWheelSpeed_ValueChanged(object sender, EventArgs e)
         {
-            editor.ksGraphics.setWheelSpeed((float)trWheelSpeed.Value * 0.1f);
+            editor.ksGraphics.setWheelSpeed(trWheelSpeed.Value * 0.1f);
         }
 
         private void viewAxisMenuItem_Click(object sender, EventArgs e)
@@ -666,7 +666,7 @@ namespace brineRex
             lblNumberOfSamples.Text = editor.ksGraphics.getSplinePointsCount().ToString();
         }
 
-        private void checkBox1_MouseDown(object sender, MouseEventArgs e)
+        private void cbShowInterpolation_MouseDown(object sender, MouseEventArgs e)
         {
             editor.ksGraphics.setShowInterpolation(!cbShowInterpolation.Checked);
         }
@@ -798,10 +798,10 @@ namespace brineRex
             {
                 // The recent-projects list holds each file once, with the latest at the front. An
                 // existing entry is moved rather than duplicated.
-                int I = Settings.Default.OpenProject.IndexOf(filename);
+                int previousIndex = Settings.Default.OpenProject.IndexOf(filename);
 
-                if (I != -1)
-                    Settings.Default.OpenProject.RemoveAt(I);
+                if (previousIndex != -1)
+                    Settings.Default.OpenProject.RemoveAt(previousIndex);
 
                 Settings.Default.OpenProject.Insert(0, filename);
                 loadRecentMenu(true, false, false);

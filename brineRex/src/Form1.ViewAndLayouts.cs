@@ -132,18 +132,17 @@ namespace brineRex {
         {
             kNode knode = (kNode)node.Tag;
 
-            // Despite its name, this flag holds whether the name matches the search text. The
-            // label's border decides the comparison: FixedSingle means ordinal case-sensitive,
+            // The label's border decides the comparison: FixedSingle means ordinal case-sensitive,
             // otherwise case is ignored.
-            bool caseSensitive = false;
+            bool nameMatches = false;
             if (lblSearchCS.BorderStyle == BorderStyle.FixedSingle)
-                caseSensitive = knode.Name.Contains(txtSceneSearch.Text);
+                nameMatches = knode.Name.Contains(txtSceneSearch.Text);
             else
-                caseSensitive = knode.Name.IndexOf(txtSceneSearch.Text, StringComparison.OrdinalIgnoreCase) >= 0;
+                nameMatches = knode.Name.IndexOf(txtSceneSearch.Text, StringComparison.OrdinalIgnoreCase) >= 0;
 
             // A node is kept only if its image type's filter picture is toggled on (FixedSingle
             // border). Each node has one ImageIndex, so at most one branch can add it.
-            if (caseSensitive)
+            if (nameMatches)
             {
                 if (picNull.BorderStyle == BorderStyle.FixedSingle && node.ImageIndex == NULL_NODE)
                 {
@@ -294,7 +293,7 @@ namespace brineRex {
             if (trMaterials.Nodes.Count > 0 && carProjectModel == null)
             {
                 frm = new Forms.TextureReport(trMaterials.Nodes[1].Nodes,
-                    editor.ksGraphics.getModelFilename(getModelFirstNode(ref treeView1, treeView1.SelectedNode)));
+                    editor.ksGraphics.getModelFilename(getModelIndex(ref treeView1, treeView1.SelectedNode)));
             }
             if (frm != null)
                 using (frm)
@@ -612,8 +611,8 @@ namespace brineRex {
                     tsi.Text = names[index];
                     if ((tsi is ToolStripMenuItem) && (((ToolStripMenuItem)tsi).DropDownItems.Count > 0))
                     {
-                        ToolStripTextBox tmi = (ToolStripTextBox)((ToolStripMenuItem)tsi).DropDownItems[0];
-                        tmi.Text = names[index];
+                        ToolStripTextBox nameBox = (ToolStripTextBox)((ToolStripMenuItem)tsi).DropDownItems[0];
+                        nameBox.Text = names[index];
                     }
                 }
             }
@@ -623,7 +622,6 @@ namespace brineRex {
         private void layoutStripTextBox_TextChanged(object sender, EventArgs e)
         {
             ToolStripTextBox tstb = (ToolStripTextBox)sender;
-            int index = Convert.ToInt32(tstb.Name.Substring(tstb.Name.Length - 1));
             tstb.OwnerItem.Text = tstb.Text;
         }
 
@@ -771,7 +769,7 @@ namespace brineRex {
         /// The panel holds at most one script editor: it is cleared and then filled according to
         /// the exact combo text. An unknown name leaves it empty.
         /// </summary>
-        private void cbDashboard_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbDataScript_SelectedIndexChanged(object sender, EventArgs e)
         {
             foreach (Control c in pnlDashboardTarget.Controls.Cast<Control>().ToList())
                 c.Dispose();
@@ -833,7 +831,7 @@ namespace brineRex {
         private void btnDashboardCopyToClipboard_Click(object sender, EventArgs e)
         {
             brineRex.UserControls.IDashBoardObject idb = (brineRex.UserControls.IDashBoardObject)pnlDashboardTarget.Controls[0];
-            idb.copyToCliboard();
+            idb.copyToClipboard();
         }
 
         /// <summary>
@@ -888,7 +886,7 @@ namespace brineRex {
         /// The viewport is focused so the key goes to the camera, then the direction and position
         /// boxes are refreshed.
         /// </summary>
-        public void panScene_KeyDownEventHandler(object sender, PreviewKeyDownEventArgs e)
+        public void panScene_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             panScene.Focus();
 
@@ -921,10 +919,8 @@ namespace brineRex {
             if (treeView1.Nodes.Count > 0)
             {
                 formsTopMost(false);
-                Forms.ObjectNames frm = null;
-                frm = new Forms.ObjectNames(this, treeView1.Nodes[0].Nodes);
-                if (frm != null)
-                    frm.Show();
+                Forms.ObjectNames frm = new Forms.ObjectNames(this, treeView1.Nodes[0].Nodes);
+                frm.Show();
                 formsTopMost(Properties.Settings.Default.CurrentTopMostForm);
             }
         }

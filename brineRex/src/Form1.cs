@@ -380,7 +380,7 @@ namespace brineRex
 
             InitializeComponent();
 
-            panScene.PreviewKeyDown += new PreviewKeyDownEventHandler(panScene_KeyDownEventHandler);
+            panScene.PreviewKeyDown += new PreviewKeyDownEventHandler(panScene_PreviewKeyDown);
 
             this.cbDataScript.SelectedIndex = 0;
             fillLayouts();
@@ -557,7 +557,7 @@ namespace brineRex
                                           {
                                               this.recentFBXFilesToolStripMenuItem.Visible = true;
                                               TSmenu = new ToolStripMenuItem(s);
-                                              TSmenu.Click += new EventHandler(recentOpenKN5_Click);
+                                              TSmenu.Click += new EventHandler(recentOpenFBX_Click);
                                               this.recentFBXFilesToolStripMenuItem.DropDownItems.Add(TSmenu);
                                           }
                                 }
@@ -571,7 +571,7 @@ namespace brineRex
                                           {
                                               this.recentFBXAnimFilesToolStripMenuItem.Visible = true;
                                               TSmenu = new ToolStripMenuItem(s);
-                                              TSmenu.Click += new EventHandler(recentOpenKN5_Anim_Click);
+                                              TSmenu.Click += new EventHandler(recentOpenFBXAnim_Click);
                                               this.recentFBXAnimFilesToolStripMenuItem.DropDownItems.Add(TSmenu);
                                       }
                               }
@@ -637,13 +637,13 @@ namespace brineRex
                                                               ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
                                                               this.openCarProject(tssender.Text, true);
                                                           }
-                                                          private void recentOpenKN5_Click(Object sender, EventArgs e)
+                                                          private void recentOpenFBX_Click(Object sender, EventArgs e)
                                                           {
                                                               ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
                                                               loadFBXFile(tssender.Text, true);
                                                           }
 
-                                                          private void recentOpenKN5_Anim_Click(Object sender, EventArgs e)
+                                                          private void recentOpenFBXAnim_Click(Object sender, EventArgs e)
                                                           {
                                                               ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
                                                               // Menu item text holds the full file path, so the

@@ -28,7 +28,7 @@ namespace brineRex
         /// The main entry point for the application.
         /// </summary>
         [STAThread]
-        static void Main(string[] argoments)
+        static void Main(string[] arguments)
         {
             // Errors go to errors.log in the working directory. AutoFlush writes each line at
             // once, so the log survives a crash.
@@ -39,14 +39,14 @@ namespace brineRex
                 // Fixes the culture so that number and text formatting do not depend on the user's
                 // system settings.
                 Application.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                for (int i = 0; i < argoments.Length; i++)
+                for (int i = 0; i < arguments.Length; i++)
                 {
                     // Arguments are read as "-f=path", "-p=kind" and "-l=n". The prefix must start
                     // the argument, and a later repeat of the same prefix overrides an earlier
                     // one.
-                    if (argoments[i].IndexOf("-f=") == 0)
+                    if (arguments[i].IndexOf("-f=") == 0)
                     {
-                        string f = argoments[i].Substring("-f=".Length);
+                        string f = arguments[i].Substring("-f=".Length);
                         if (!String.IsNullOrWhiteSpace(f))
                         {
                             FileInfo file = new FileInfo(f);
@@ -58,9 +58,9 @@ namespace brineRex
                             Program.filename = file.FullName;
                         }
                     }
-                    if (argoments[i].IndexOf("-p=") == 0)
+                    if (arguments[i].IndexOf("-p=") == 0)
                     {
-                        string p = argoments[i].Substring("-p=".Length);
+                        string p = arguments[i].Substring("-p=".Length);
                         if (!String.IsNullOrWhiteSpace(p))
                         {
                             // A kind that matches no enum name leaves proj unchanged.
@@ -78,12 +78,10 @@ namespace brineRex
                             }
                         }
                     }
-                    if (argoments[i].IndexOf("-l=") == 0)
+                    if (arguments[i].IndexOf("-l=") == 0)
                     {
-                        // "-p=" has the same three-character length as "-l=", so this skips the
-                        // "-l=" prefix. A value that is not a number throws, and the catch below
-                        // logs it.
-                        string l = argoments[i].Substring("-p=".Length);
+                        // A value that is not a number throws, and the catch below logs it.
+                        string l = arguments[i].Substring("-l=".Length);
                         if (!String.IsNullOrWhiteSpace(l))
                         {
                             Program.nextLodToRestart = Convert.ToInt32(l);

@@ -25,7 +25,7 @@ namespace brineRex.Forms {
             Location = point;
         }
 
-        private void ExtForm_FormClosed(object sender, FormClosedEventArgs e) {
+        private void ToolsForm_FormClosed(object sender, FormClosedEventArgs e) {
             _mainForm.getToolsBack();
         }
 

@@ -32,7 +32,7 @@ namespace brineRex.Forms {
             StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             Text = "Tools";
             TopMost = true;
-            FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ExtForm_FormClosed);
+            FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ToolsForm_FormClosed);
             ResizeEnd += new System.EventHandler(this.ToolsForm_ResizeEnd);
             Move += new System.EventHandler(this.ToolsForm_Move);
             this.ResumeLayout(false);

@@ -79,7 +79,7 @@ namespace brineRex.UserControls
             return d.ToString("0.######", CultureInfo.InvariantCulture);
         }
 
-        public void copyToCliboard()
+        public void copyToClipboard()
         {
             Clipboard.SetText("[ANALOG_INSTRUMENT_" + text(numIndex.Value) + "]\r\nNAME=" + scriptName + "\r\nOBJECT_NAME=" + txtNodeName.Text
                 + "\r\nZERO=" + text(numZero.Value) + "\r\nMIN_VALUE=" + text(numMinValue.Value) + "\r\nSTEP=" + text(numStep.Value) + "\r\n" + extraLines());

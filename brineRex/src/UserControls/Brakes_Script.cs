@@ -33,7 +33,7 @@ namespace brineRex.UserControls
         /// <summary>
         /// With nothing checked the clipboard is left as it is.
         /// </summary>
-        public void copyToCliboard()
+        public void copyToClipboard()
         {
             string script = "";
             for (int i = 0; i < clbBrakes.CheckedItems.Count; i++)

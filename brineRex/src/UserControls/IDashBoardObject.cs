@@ -8,7 +8,7 @@ namespace brineRex.UserControls
         /// <summary>
         /// Implementations put this item's content on the system clipboard.
         /// </summary>
-        void copyToCliboard();
+        void copyToClipboard();
 
     }
 }

@@ -136,13 +136,13 @@ namespace brineRex.UserControls
         /// Checks the radio button whose Text equals the stored value. On no match, the current
         /// choice is left as it is, which is "1" on a new panel.
         /// </summary>
-        void setValue(string sout)
+        void setValue(string scaleMult)
         {
             foreach (Control c in gbScaleMult.Controls)
             {
                 if (c is RadioButton)
                 {
-                    if (((RadioButton)c).Text == sout)
+                    if (((RadioButton)c).Text == scaleMult)
                     {
                         ((RadioButton)c).Checked= true;
                     }
