@@ -75,6 +75,7 @@ namespace brineRex.Tests
         private static kNode node(Form1 form, string name) => (kNode)Ui.Find<TreeView>(form, "treeView1").Nodes.Find(name, true)[0].Tag;
 
         private static string position(kNode n) => n.Position.ToString();
+        private static float[] xyz(ksMathCore.Vector3 v) => new[] { v.X, v.Y, v.Z };
 
         [Fact]
         public void AiSplineLoadsMovesCalculatesRadiusShowsTheProjectedSpeedAndSaves()
@@ -205,7 +206,7 @@ namespace brineRex.Tests
                 Assert.Equal(new[] { 0.3f, 0.75f }, new[] { at(editor, 12), at(editor, 16) });
 
                 Ui.Call(form, "lstTrackCameras_DoubleClick", list, EventArgs.Empty);
-                Assert.Equal(new ksMathCore.Vector3(0, 4, 25).ToString(), g.getCameraPosition().ToString());
+                Assert.Equal(new[] { 0f, 4f, 25f }, xyz(g.getCameraPosition()));
                 Assert.Equal(30f, g.getCamera().FOV);
                 list.SelectedIndex = 0;
                 click(form, "butSetFromHere");
@@ -247,7 +248,7 @@ namespace brineRex.Tests
                 Ui.Pick(good);
                 click(form, "but_browseSplineFile");
                 Assert.Equal("Valid Spline : " + good, text(form, "lab_cameraSplineCurrentlySelectedFile"));
-                Assert.Equal(new ksMathCore.Vector3(0, 2, 0).ToString(), g.getCameraPosition().ToString());
+                Assert.Equal(new[] { 0f, 2f, 0f }, xyz(g.getCameraPosition()));
 
                 // A quarter of the 10 + 11.18 + 11.18 + 10 metres is 0.59 m into the second stretch.
                 slide(form, "tb_splinePosition", 250);
