@@ -824,9 +824,9 @@ namespace brineRex
                     // of LODs that have an FBX name are shown. Items of a project opened before
                     // are hidden above, and LODs past the fourth get no menu item.
                     int i = 1;
-                    foreach (var l in carProjectModel.Lods)
+                    foreach (var lod in carProjectModel.Lods)
                     {
-                        if (!String.IsNullOrWhiteSpace(l.FBXName))
+                        if (!String.IsNullOrWhiteSpace(lod.FBXName))
                         {
                             switch (i)
                             {
@@ -846,21 +846,21 @@ namespace brineRex
         private void openProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             formsTopMost(false);
-            var o = new OpenFileDialog();
-            o.DefaultExt = CarProjectModel.CPROJ_EXT;
-            o.Filter = $"Car Project Files ({CarProjectModel.CPROJ_EXT})|*.{CarProjectModel.CPROJ_EXT}";
-            o.Multiselect = false;
-            o.InitialDirectory = us.FBX_Folder;
+            var dialog = new OpenFileDialog();
+            dialog.DefaultExt = CarProjectModel.CPROJ_EXT;
+            dialog.Filter = $"Car Project Files ({CarProjectModel.CPROJ_EXT})|*.{CarProjectModel.CPROJ_EXT}";
+            dialog.Multiselect = false;
+            dialog.InitialDirectory = us.FBX_Folder;
 
-            var c = o.ShowDialog();
+            var result = dialog.ShowDialog();
 
-            if (c != DialogResult.Cancel)
+            if (result != DialogResult.Cancel)
             {
                 // CheckFileExists is a dialog option, not a check on the chosen file, so any
                 // non-cancel result opens the file.
-                if (o.CheckFileExists)
+                if (dialog.CheckFileExists)
                 {
-                    openCarProject(o.FileName, true);
+                    openCarProject(dialog.FileName, true);
                 }
             }
             formsTopMost(Settings.Default.CurrentTopMostForm);
@@ -909,10 +909,10 @@ namespace brineRex
             {
                 int ind = 0;
                 bool noWarnings = true;
-                foreach (var l in carProjectModel.Lods)
+                foreach (var lod in carProjectModel.Lods)
                 {
                     ind++;
-                    if (l.Warning)
+                    if (lod.Warning)
                     {
                         noWarnings = false;
 
@@ -924,7 +924,7 @@ namespace brineRex
                             StringBuilder sb = new StringBuilder();
                             sb.AppendLine($"Can't save persistences, as Lod #{ind} has a warning.");
                             sb.AppendLine($"Notes says:");
-                            sb.AppendLine(l.Notes.Replace("||", "\r\n"));
+                            sb.AppendLine(lod.Notes.Replace("||", "\r\n"));
                             MessageBox.Show(this, sb.ToString(), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                             break;

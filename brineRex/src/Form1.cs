@@ -525,7 +525,7 @@ namespace brineRex
                                   /// </summary>
                                   private void loadRecentMenu(bool projects, bool fbx, bool fbx_anim)
                                   {
-                                      ToolStripMenuItem TSmenu = null;
+                                      ToolStripMenuItem menuItem = null;
 
                                       if (projects)
                                       {
@@ -541,9 +541,9 @@ namespace brineRex
                                           foreach (string s in brineRex.Properties.Settings.Default.OpenProject)
                                           {
                                               this.recentProjectsToolStripMenuItem.Visible = true;
-                                              TSmenu = new ToolStripMenuItem(s);
-                                              TSmenu.Click += new EventHandler(recentOpenProject_Click);
-                                              this.recentProjectsToolStripMenuItem.DropDownItems.Add(TSmenu);
+                                              menuItem = new ToolStripMenuItem(s);
+                                              menuItem.Click += new EventHandler(recentOpenProject_Click);
+                                              this.recentProjectsToolStripMenuItem.DropDownItems.Add(menuItem);
                                               
                                           }
                                       }
@@ -556,9 +556,9 @@ namespace brineRex
                                           foreach (string s in brineRex.Properties.Settings.Default.OpenFBX)
                                           {
                                               this.recentFBXFilesToolStripMenuItem.Visible = true;
-                                              TSmenu = new ToolStripMenuItem(s);
-                                              TSmenu.Click += new EventHandler(recentOpenFBX_Click);
-                                              this.recentFBXFilesToolStripMenuItem.DropDownItems.Add(TSmenu);
+                                              menuItem = new ToolStripMenuItem(s);
+                                              menuItem.Click += new EventHandler(recentOpenFBX_Click);
+                                              this.recentFBXFilesToolStripMenuItem.DropDownItems.Add(menuItem);
                                           }
                                 }
 
@@ -570,9 +570,9 @@ namespace brineRex
                                           foreach (string s in brineRex.Properties.Settings.Default.OpenFBX_Anim)
                                           {
                                               this.recentFBXAnimFilesToolStripMenuItem.Visible = true;
-                                              TSmenu = new ToolStripMenuItem(s);
-                                              TSmenu.Click += new EventHandler(recentOpenFBXAnim_Click);
-                                              this.recentFBXAnimFilesToolStripMenuItem.DropDownItems.Add(TSmenu);
+                                              menuItem = new ToolStripMenuItem(s);
+                                              menuItem.Click += new EventHandler(recentOpenFBXAnim_Click);
+                                              this.recentFBXAnimFilesToolStripMenuItem.DropDownItems.Add(menuItem);
                                       }
                               }
                                       // One Save covers all three lists, so any pruning done by
@@ -634,21 +634,21 @@ namespace brineRex
                                #region recentMenuClicks
                                                           private void recentOpenProject_Click(Object sender, EventArgs e)
                                                           {
-                                                              ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
-                                                              this.openCarProject(tssender.Text, true);
+                                                              ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
+                                                              this.openCarProject(menuItem.Text, true);
                                                           }
                                                           private void recentOpenFBX_Click(Object sender, EventArgs e)
                                                           {
-                                                              ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
-                                                              loadFBXFile(tssender.Text, true);
+                                                              ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
+                                                              loadFBXFile(menuItem.Text, true);
                                                           }
 
                                                           private void recentOpenFBXAnim_Click(Object sender, EventArgs e)
                                                           {
-                                                              ToolStripMenuItem tssender = (ToolStripMenuItem)sender;
+                                                              ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
                                                               // Menu item text holds the full file path, so the
                                                               // clicked item's Text is used as the path to load.
-                                                              editor.ksGraphics.loadFBXAnimation(tssender.Text);
+                                                              editor.ksGraphics.loadFBXAnimation(menuItem.Text);
                                                           }
                                 #endregion
                                                           private void openKN5ToolStripMenuItem_Click(object sender, EventArgs e)

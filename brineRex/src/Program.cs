@@ -122,15 +122,15 @@ namespace brineRex
                     // The relaunch goes through a batch file next to the exe, named after it, for
                     // example "brineRex.bat". The batch file waits one second, so this process can
                     // exit first.
-                    string s = Path.GetFileNameWithoutExtension(fi.Name) + ".bat";
-                    StreamWriter sw = new StreamWriter(Path.Combine( fi.Directory.FullName,s),false);
+                    string batchFileName = Path.GetFileNameWithoutExtension(fi.Name) + ".bat";
+                    StreamWriter sw = new StreamWriter(Path.Combine( fi.Directory.FullName,batchFileName),false);
                     sw.WriteLine("TIMEOUT /T 1 /NOBREAK >nul");
                     string exeName = Path.Combine(fi.Directory.FullName, Path.GetFileNameWithoutExtension(fi.Name) + ".exe");
                     // Percent signs are doubled because cmd would otherwise expand them inside the
                     // path.
                     sw.WriteLine(("start \"\" \"" + exeName + "\"" + args).Replace("%", "%%"));
                     sw.Close();
-                    newP.StartInfo.FileName= Path.Combine(fi.Directory.FullName, s);
+                    newP.StartInfo.FileName= Path.Combine(fi.Directory.FullName, batchFileName);
                     newP.StartInfo.UseShellExecute = true;
                     newP.StartInfo.WorkingDirectory = fi.Directory.FullName ;
                     newP.Start();

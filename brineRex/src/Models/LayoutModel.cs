@@ -59,41 +59,41 @@ namespace brineRex.Models
         {
             setDefault();
             BeldelixSim.Utils.INIReader r = new BeldelixSim.Utils.INIReader(FilePath);
-            string s = "LAYOUT_" + index;
-            name = r.getString(s, "NAME");
+            string section = "LAYOUT_" + index;
+            name = r.getString(section, "NAME");
             if (string.IsNullOrEmpty(name))
             {
                 name = "Layout " + index;
                 return;
             }
-            mainLocation = new Point(r.getInt(s, "MAIN_X"), r.getInt(s, "MAIN_Y"));
-            mainSize = new Size(r.getInt(s, "MAIN_W"), r.getInt(s, "MAIN_H"));
-            mainState = (FormWindowState)r.getInt(s, "MAIN_STATE");
+            mainLocation = new Point(r.getInt(section, "MAIN_X"), r.getInt(section, "MAIN_Y"));
+            mainSize = new Size(r.getInt(section, "MAIN_W"), r.getInt(section, "MAIN_H"));
+            mainState = (FormWindowState)r.getInt(section, "MAIN_STATE");
             for (int i = 0; i < forms.Length; i++)
             {
-                forms[i].isFree = r.getInt(s, "FREE_" + i) == 1;
-                forms[i].location = new Point(r.getInt(s, "X_" + i), r.getInt(s, "Y_" + i));
-                forms[i].size = new Size(r.getInt(s, "W_" + i), r.getInt(s, "H_" + i));
+                forms[i].isFree = r.getInt(section, "FREE_" + i) == 1;
+                forms[i].location = new Point(r.getInt(section, "X_" + i), r.getInt(section, "Y_" + i));
+                forms[i].size = new Size(r.getInt(section, "W_" + i), r.getInt(section, "H_" + i));
             }
         }
 
         public void save(int index)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            string s = "LAYOUT_" + index;
-            WritePrivateProfileString(s, "NAME", name, FilePath);
-            WritePrivateProfileString(s, "MAIN_X", mainLocation.X.ToString(), FilePath);
-            WritePrivateProfileString(s, "MAIN_Y", mainLocation.Y.ToString(), FilePath);
-            WritePrivateProfileString(s, "MAIN_W", mainSize.Width.ToString(), FilePath);
-            WritePrivateProfileString(s, "MAIN_H", mainSize.Height.ToString(), FilePath);
-            WritePrivateProfileString(s, "MAIN_STATE", ((int)mainState).ToString(), FilePath);
+            string section = "LAYOUT_" + index;
+            WritePrivateProfileString(section, "NAME", name, FilePath);
+            WritePrivateProfileString(section, "MAIN_X", mainLocation.X.ToString(), FilePath);
+            WritePrivateProfileString(section, "MAIN_Y", mainLocation.Y.ToString(), FilePath);
+            WritePrivateProfileString(section, "MAIN_W", mainSize.Width.ToString(), FilePath);
+            WritePrivateProfileString(section, "MAIN_H", mainSize.Height.ToString(), FilePath);
+            WritePrivateProfileString(section, "MAIN_STATE", ((int)mainState).ToString(), FilePath);
             for (int i = 0; i < forms.Length; i++)
             {
-                WritePrivateProfileString(s, "FREE_" + i, forms[i].isFree ? "1" : "0", FilePath);
-                WritePrivateProfileString(s, "X_" + i, forms[i].location.X.ToString(), FilePath);
-                WritePrivateProfileString(s, "Y_" + i, forms[i].location.Y.ToString(), FilePath);
-                WritePrivateProfileString(s, "W_" + i, forms[i].size.Width.ToString(), FilePath);
-                WritePrivateProfileString(s, "H_" + i, forms[i].size.Height.ToString(), FilePath);
+                WritePrivateProfileString(section, "FREE_" + i, forms[i].isFree ? "1" : "0", FilePath);
+                WritePrivateProfileString(section, "X_" + i, forms[i].location.X.ToString(), FilePath);
+                WritePrivateProfileString(section, "Y_" + i, forms[i].location.Y.ToString(), FilePath);
+                WritePrivateProfileString(section, "W_" + i, forms[i].size.Width.ToString(), FilePath);
+                WritePrivateProfileString(section, "H_" + i, forms[i].size.Height.ToString(), FilePath);
             }
         }
 

@@ -96,7 +96,7 @@ namespace brineRex.UserControls
                 Experimental  = this.cbExperimental.CheckState == CheckState.Checked,
                 Notes = this.txtNotes.Text.Replace(Environment.NewLine, "||"),
                 Warning = this.cbWarning.CheckState == CheckState.Checked,
-                ScaleMult = getValue()
+                ScaleMult = getScaleMult()
             };
         }
         /// <summary>
@@ -104,21 +104,21 @@ namespace brineRex.UserControls
         /// types "||" will see it turn into a line break after a reload. Notes must not be null
         /// here, because Replace is called on them.
         /// </summary>
-        public void setLod(CarProjectModel.Lod l)
+        public void setLod(CarProjectModel.Lod lod)
         {
-            this.txtLodFBX.Text = l.FBXName;
-            this.txtLodKN5.Text =l.KN5Name;
-            this.cbIgnoreTextures.CheckState = l.NoTexture == true? CheckState.Checked: CheckState.Unchecked ;
-            this.cbExperimental.CheckState =    l.Experimental == true ? CheckState.Checked : CheckState.Unchecked;
-            this.txtNotes.Text = l.Notes.Replace("||", Environment.NewLine);
-            this.cbWarning.CheckState = l.Warning == true ? CheckState.Checked : CheckState.Unchecked;
-            setValue(l.ScaleMult);
+            this.txtLodFBX.Text = lod.FBXName;
+            this.txtLodKN5.Text =lod.KN5Name;
+            this.cbIgnoreTextures.CheckState = lod.NoTexture == true? CheckState.Checked: CheckState.Unchecked ;
+            this.cbExperimental.CheckState =    lod.Experimental == true ? CheckState.Checked : CheckState.Unchecked;
+            this.txtNotes.Text = lod.Notes.Replace("||", Environment.NewLine);
+            this.cbWarning.CheckState = lod.Warning == true ? CheckState.Checked : CheckState.Unchecked;
+            setScaleMult(lod.ScaleMult);
         }
         /// <summary>
         /// Returns the Text of the first checked radio button in the scale group, such as "00.1",
         /// or an empty string when none is checked.
         /// </summary>
-        string getValue()
+        string getScaleMult()
         {
             foreach (Control c in gbScaleMult.Controls)
             {
@@ -136,7 +136,7 @@ namespace brineRex.UserControls
         /// Checks the radio button whose Text equals the stored value. On no match, the current
         /// choice is left as it is, which is "1" on a new panel.
         /// </summary>
-        void setValue(string scaleMult)
+        void setScaleMult(string scaleMult)
         {
             foreach (Control c in gbScaleMult.Controls)
             {
